@@ -38,6 +38,33 @@ namespace ExpanderSASSwitch {
         public static int shift7154SasDriveLevel2 = 14;
         public static int shift7154SataDeEmphasisSelect = 16;
         public static int shift7154SasDeEmphasisSelect = 20;
+        /// <summary>
+        /// Drive level codes of the Family715X_01 lists, as the PHY configuration dialog writes them:
+        /// 8 to 10 are the 21548 levels below each 7154 level 0 to 3.
+        /// </summary>
+        public const int value7154DriveLevelMin = 8;
+        public const int value7154DriveLevel1 = 0;
+        public const int value21548DriveLevel1 = 9;
+        public const int value7154DriveLevel2 = 1;
+        public const int value21548DriveLevel2 = 10;
+        public const int value7154DriveLevel3 = 2;
+        public const int value21548DriveLevel3 = 11;
+        public const int value7154DriveLevel4 = 3;
+        /// <summary>
+        /// Drive level codes of the Family7154RevC lists (0 to 7, 16, 18, 20 and 22).
+        /// </summary>
+        public const int value7154REVCDriveLevelAmp4 = 16;
+        public const int value7154REVCDriveLevelAmpMaximum = 0;
+        public const int value7154REVCDriveLevelAmp2_75 = 22;
+        public const int value7154REVCDriveLevelAmp2 = 6;
+        public const int value7154REVCDriveLevelAmp2_5 = 18;
+        public const int value7154REVCDriveLevelAmpMinimum = 1;
+        public const int value7154REVCDriveLevelAmp11 = 2;
+        public const int value7154REVCDriveLevelAmp2_25 = 20;
+        public const int value7154REVCDriveLevelAmp9 = 7;
+        public const int value7154REVCDriveLevelAmp10 = 4;
+        public const int value7154REVCDriveLevelAmp3 = 3;
+        public const int value7154REVCDriveLevelAmp1 = 5;
         public uint Configuration1RegisterValue { get => _Configuration1RegisterValue; set =>_Configuration1RegisterValue=value;}
         /// <summary>
         /// Always eight uppercase hex digits, zero padded: 0x1A2B gives "00001A2B".

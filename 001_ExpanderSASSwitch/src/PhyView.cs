@@ -292,6 +292,11 @@ namespace ExpanderSASSwitch
 		/// </summary>
 		const int ndx7154Slew = 30;
 
+		/// <summary>
+		/// Index of the edit icon in the SmallImageList (imagesViewEdit), as ExpanderSwitchView uses 1.
+		/// </summary>
+		const int imageEditable = 1;
+
 		int expanderOrSwitch = 0;
 		ExpanderFamily _expanderFamily = ExpanderFamily.Family7150;
 

@@ -22,6 +22,7 @@ namespace ExpanderSASSwitch
 	{
 		#region The main entry point for the application
 
+		[STAThread]
 		static void Main()
 		{
 			Application.Run(new frmMain());

@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using NineRays.Windows.Widgets;
 using BriviNix.TransPort;
 
 /************************************************************************************
@@ -19,7 +18,7 @@ namespace ExpanderSASSwitch
         {
             // The PHY dialog is built for the current expander family and firmware version, and
             // the family chooses which drive-level fields below get defaults and are applied.
-            using (frmPhyConfig dialog = new frmPhyConfig(this.CurrentExpander.ExpanderFamily, this._fwVersion))
+            using (frmPhyConfig dialog = new frmPhyConfig(CurrentExpander.ExpanderFamily, this._fwVersion))
             {
                 dialog.Text = "PHY(s) Configuration";
 
@@ -35,14 +34,14 @@ namespace ExpanderSASSwitch
                 dialog.ResetAllErrorCounters = false;
                 dialog.PhyRxInvert = false;
                 dialog.PhyTxInvert = false;
-                if (this.CurrentExpander.ExpanderFamily == ExpanderFamily.Family715X_01)
+                if (CurrentExpander.ExpanderFamily == ExpanderFamily.Family715X_01)
                 {
                     dialog.SasDriveLevel1 = 0x0000;
                     dialog.SasDriveLevel2 = 0x0000;
                     dialog.SataDriveLevel1 = 0x0000;
                     dialog.SataDriveLevel2 = 0x0000;
                 }
-                else if (this.CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154RevC)
+                else if (CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154RevC)
                 {
                     dialog.SasDriveLevel17154REVC = 0x0000;
                     dialog.SasDriveLevel27154REVC = 0x0000;
@@ -80,7 +79,7 @@ namespace ExpanderSASSwitch
 							phyView.PhyData.ResetAllErrorCounters = dialog.ResetAllErrorCounters;
 							phyView.PhyData.PhyRxInvert = dialog.PhyRxInvert;
 							phyView.PhyData.PhyTxInvert = dialog.PhyTxInvert;
-							if (this.CurrentExpander.ExpanderFamily == ExpanderFamily.Family715X_01)
+							if (CurrentExpander.ExpanderFamily == ExpanderFamily.Family715X_01)
 							{
 								phyView.PhyData.SasDriveLevel1_7153_01	= dialog.SasDriveLevel1;
 								phyView.PhyData.SasDriveLevel2_7153_01	= dialog.SasDriveLevel2;
@@ -91,7 +90,7 @@ namespace ExpanderSASSwitch
 								else
 									phyView.PhyData.Slew = SlewLevel.Slew_OFF;
 							}
-							else if(this.CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154RevC)
+							else if(CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154RevC)
 							{
 								// Rev C values go into the same _7153_01 fields that the 715X_01
 								// branch fills.
@@ -105,7 +104,7 @@ namespace ExpanderSASSwitch
 								else
 									phyView.PhyData.Slew = SlewLevel.Slew_OFF;
 							}
-							else if (this.CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154)
+							else if (CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154)
 							{
 								if (dialog.IsSlew)
 									phyView.PhyData.Slew = SlewLevel.Slew_ON;
@@ -138,7 +137,7 @@ namespace ExpanderSASSwitch
 							Application.DoEvents();
 							
 							// Set basic parameters and advanced paremters through CLI interface
-							if (this.CurrentExpander.ExpanderFamily == ExpanderFamily.Family715X_01 || this.CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154RevC)
+							if (CurrentExpander.ExpanderFamily == ExpanderFamily.Family715X_01 || CurrentExpander.ExpanderFamily == ExpanderFamily.Family7154RevC)
 								SetPhyAdvancedParameters();
 							// The PHY is selected again after the write so the view reloads the
 							// values just programmed.

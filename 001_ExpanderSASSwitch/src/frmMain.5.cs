@@ -10,7 +10,6 @@ using System.IO;
 using Microsoft.Win32;
 using System.Drawing.Printing;
 using BriviNix.TransPort;
-using NineRays.Win.Widgets;
 
 namespace ExpanderSASSwitch
 {
@@ -306,9 +305,9 @@ namespace ExpanderSASSwitch
 
 						Regex r = new Regex( "[^ ]+" );
 						MatchCollection mc = r.Matches( response.Trim('%') );
-						// Clears the pending-options flag for the selected PHY once a reply
+						// Clears the pending-options flag for the PHY just written once a reply
 						// arrives, whether or not the reply reports success.
-						expanderSwitchPhyOptions[phySelected] = 0;
+						expanderSwitchPhyOptions[phyView.PhyData.PhyIdentifier] = 0;
 						if(mc.Count == 1)
 						{
 							if(mc[0].Value != "0")

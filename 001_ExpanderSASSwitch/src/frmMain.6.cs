@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Threading   ;
 using System.Text.RegularExpressions;
 
-using NineRays.Win.Widgets;
 using BriviNix.TransPort;
 
 namespace ExpanderSASSwitch

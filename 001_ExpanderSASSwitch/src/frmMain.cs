@@ -393,16 +393,26 @@ public partial class frmMain : System.Windows.Forms.Form
 
     /// <summary>
     /// PostMessage queues the message and returns without waiting for it to be handled. It returns
-    /// nonzero on success and zero on failure. Every parameter is an integer or handle, so the wide
-    /// entry point changes nothing in marshaling.
+    /// nonzero on success. The message is queued to this form's own WndProc with BeginInvoke, which
+    /// works alike on Windows and under Mono, where User32's PostMessage does not exist.
     /// </summary>
-    [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "PostMessageW")]
-    public static extern int PostMessage(
+    public int PostMessage(
     IntPtr hWnd,      // handle to destination window
     int Msg,  // message
     int wParam,  // first message parameter
     int lParam   // second message parameter
-    );
+    )
+    {
+        BeginInvoke(new PostedMessageHandler(PostedMessage), new object[] { Message.Create(hWnd, Msg, (IntPtr)wParam, (IntPtr)lParam) });
+        return 1;
+    }
+
+    private delegate void PostedMessageHandler(Message m);
+
+    private void PostedMessage(Message m)
+    {
+        WndProc(ref m);
+    }
 
     [System.Runtime.InteropServices.DllImport("Winmm.dll")]
     public static extern int PlaySound(

@@ -5,7 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Resources;
-using NineRays.Win.Widgets;
 
 namespace ExpanderSASSwitch
 {
@@ -65,12 +64,13 @@ namespace ExpanderSASSwitch
 
 									mnuConfigureSwitch.Index		= 0;
 									mnuConfigureSwitch.Text			= "&Switch...";
-									// The click handlers are added on every logon, so repeated
-									// logons in one session attach the same handler more than
-									// once.
+									// The click handlers are attached at every logon; each is
+									// removed first, so repeated logons leave one handler each.
+									mnuConfigureSwitch.Click		-=new EventHandler(this.mnuConfigureExpanderSwitch_Click);
 									mnuConfigureSwitch.Click		+=new EventHandler(this.mnuConfigureExpanderSwitch_Click);
 									mnuViewSwitchStatus.Index		= 0;
 									mnuViewSwitchStatus.Text		= "&Switch Status";
+									mnuViewSwitchStatus.Click		-=new EventHandler(this.mnuViewSwitchStatus_Click);
 									mnuViewSwitchStatus.Click		+=new EventHandler(this.mnuViewSwitchStatus_Click);
 									pageExpanderSwitchStatus.ImageIndex		= 0;
 									pageExpanderSwitchStatus.Location		= new System.Drawing.Point(4, 23);
@@ -86,9 +86,11 @@ namespace ExpanderSASSwitch
 
 									mnuConfigureSwitch.Index		= 0;
 									mnuConfigureSwitch.Text			= "&Expander...";
+									mnuConfigureSwitch.Click		-= new EventHandler(this.mnuConfigureExpanderSwitch_Click);
 									mnuConfigureSwitch.Click		+= new EventHandler(this.mnuConfigureExpanderSwitch_Click);
 									mnuViewSwitchStatus.Index		= 0;
 									mnuViewSwitchStatus.Text		= "&Expander Status";
+									mnuViewSwitchStatus.Click		-= new EventHandler(this.mnuViewSwitchStatus_Click);
 									mnuViewSwitchStatus.Click		+= new EventHandler(this.mnuViewSwitchStatus_Click);
 									pageExpanderSwitchStatus.ImageIndex		= 0;
 									pageExpanderSwitchStatus.Location		= new System.Drawing.Point(4, 23);

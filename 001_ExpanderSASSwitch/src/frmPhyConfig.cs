@@ -2226,16 +2226,16 @@ namespace ExpanderSASSwitch
 			switch(this.cbxOobDetectThreshold.SelectedIndex)
 			{
 				case 1:
-					reg |= (0x04) << Configuration1RegisterData.shift7150OobDetectThreshold;
+					reg |= 0x04u << Configuration1RegisterData.shift7150OobDetectThreshold;
 					break;
 				case 2:
-					reg |= (0x05) << Configuration1RegisterData.shift7150OobDetectThreshold;
+					reg |= 0x05u << Configuration1RegisterData.shift7150OobDetectThreshold;
 					break;
 				case 3:
-					reg |= (0x06) << Configuration1RegisterData.shift7150OobDetectThreshold;
+					reg |= 0x06u << Configuration1RegisterData.shift7150OobDetectThreshold;
 					break;
 				case 4:
-					reg |= (0x07) << Configuration1RegisterData.shift7150OobDetectThreshold;
+					reg |= 0x07u << Configuration1RegisterData.shift7150OobDetectThreshold;
 					break;
 			}
 
@@ -2254,16 +2254,16 @@ namespace ExpanderSASSwitch
 			switch (this.cbxSataPreEmphasis.SelectedIndex)
 			{
 				case 1:
-					reg |= (0x04) << Configuration1RegisterData.shift7150SataPreEmphasis;
+					reg |= 0x04u << Configuration1RegisterData.shift7150SataPreEmphasis;
 					break;
 				case 2:
-					reg |= (0x05) << Configuration1RegisterData.shift7150SataPreEmphasis;
+					reg |= 0x05u << Configuration1RegisterData.shift7150SataPreEmphasis;
 					break;
 				case 3:
-					reg |= (0x06) << Configuration1RegisterData.shift7150SataPreEmphasis;
+					reg |= 0x06u << Configuration1RegisterData.shift7150SataPreEmphasis;
 					break;
 				case 4:
-					reg |= (0x07) << Configuration1RegisterData.shift7150SataPreEmphasis;
+					reg |= 0x07u << Configuration1RegisterData.shift7150SataPreEmphasis;
 					break;
 			}
 
@@ -2272,16 +2272,16 @@ namespace ExpanderSASSwitch
 			switch(this.cbxSasPreEmphasis.SelectedIndex)
 			{
 				case 1:
-					reg |= (0x04) << Configuration1RegisterData.shift7150SasPreEmphasis;
+					reg |= 0x04u << Configuration1RegisterData.shift7150SasPreEmphasis;
 					break;
 				case 2:
-					reg |= (0x05) << Configuration1RegisterData.shift7150SasPreEmphasis;
+					reg |= 0x05u << Configuration1RegisterData.shift7150SasPreEmphasis;
 					break;
 				case 3:
-					reg |= (0x06) << Configuration1RegisterData.shift7150SasPreEmphasis;
+					reg |= 0x06u << Configuration1RegisterData.shift7150SasPreEmphasis;
 					break;
 				case 4:
-					reg |= (0x07) << Configuration1RegisterData.shift7150SasPreEmphasis;
+					reg |= 0x07u << Configuration1RegisterData.shift7150SasPreEmphasis;
 					break;
 			}
 			// Each enable check box sets only its own mask bit, and an unchecked box leaves that

@@ -1,0 +1,371 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using Xunit;
+
+// The program is one window on one serial line: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ExpanderSASSwitch.Tests
+{
+	public delegate void TestBody();
+	public delegate void DialogHandler(Form dialog);
+
+	/// <summary>
+	/// Starts the program's main form as the program does (frmMain, Show, Load) on a thread of its
+	/// own, answers the modal dialogs it opens with handlers the test queues, and drives menus and
+	/// handlers by their field and method names.
+	/// </summary>
+	public class ProgramDriver : IDisposable
+	{
+		public static string Folder = AppDomain.CurrentDomain.BaseDirectory;
+		public frmMain Form;
+		/// <summary>Every dialog seen, as "type|caption|message".</summary>
+		public ArrayList Seen = new ArrayList();
+		private ArrayList expectedTypes = new ArrayList();
+		private ArrayList expectedHandlers = new ArrayList();
+		private ArrayList handled = new ArrayList();
+		private System.Windows.Forms.Timer dialogTimer;
+
+		/// <summary>
+		/// Runs a test body on a new STA thread without a synchronization context, so that the form
+		/// installs its own, as in the program, and rethrows what the body threw.
+		/// </summary>
+		public static void Run(TestBody body)
+		{
+			Exception failure = null;
+			Thread thread = new Thread(delegate()
+			{
+				try
+				{
+					body();
+				}
+				catch (Exception e)
+				{
+					failure = e;
+				}
+			});
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
+			thread.Join();
+			if (failure != null)
+				throw new Exception(failure.GetType().Name + ": " + failure.Message + "\n" + failure.StackTrace, failure);
+		}
+
+		/// <summary>
+		/// firstStart removes Settings.xml; otherwise Settings.xml names COM1, as a confirmed options
+		/// dialog leaves it.
+		/// </summary>
+		public ProgramDriver(bool firstStart)
+		{
+			Environment.CurrentDirectory = Folder;
+			File.Delete(Path.Combine(Folder, "EventLog.txt"));
+			File.Delete(Path.Combine(Folder, "Settings.xml"));
+			if (!firstStart)
+			{
+				Options options = new Options();
+				options.ComNumber = 1;
+				XmlSerializer s = new XmlSerializer(typeof(Options));
+				using (StreamWriter writer = new StreamWriter(Path.Combine(Folder, "Settings.xml")))
+					s.Serialize(writer, options);
+			}
+			dialogTimer = new System.Windows.Forms.Timer();
+			dialogTimer.Interval = 100;
+			dialogTimer.Tick += new EventHandler(AnswerDialogs);
+			dialogTimer.Start();
+			Form = new frmMain();
+			Form.Show();
+			Pump(300);
+		}
+
+		public void Dispose()
+		{
+			if (!Form.IsDisposed)
+			{
+				Form.Close();
+				Form.Dispose();
+			}
+			dialogTimer.Stop();
+			dialogTimer.Dispose();
+			Pump(100);
+		}
+
+		/// <summary>
+		/// The next dialog of that type (MessageBoxForm for a message box) goes to the handler.
+		/// </summary>
+		public void Expect(string typeName, DialogHandler handler)
+		{
+			expectedTypes.Add(typeName);
+			expectedHandlers.Add(handler);
+		}
+
+		/// <summary>Queues a dialog that is answered with its OK (accept) button.</summary>
+		public void ExpectOk(string typeName)
+		{
+			Expect(typeName, new DialogHandler(Ok));
+		}
+
+		public static void Ok(Form dialog)
+		{
+			if (dialog.AcceptButton != null)
+				dialog.AcceptButton.PerformClick();
+			else
+				dialog.DialogResult = DialogResult.OK;
+		}
+
+		public static void Press(Form dialog, DialogResult result)
+		{
+			dialog.DialogResult = result;
+		}
+
+		private void AnswerDialogs(object sender, EventArgs e)
+		{
+			Form[] open = new Form[Application.OpenForms.Count];
+			((ICollection)Application.OpenForms).CopyTo(open, 0);
+			foreach (Form dialog in open)
+			{
+				if (dialog == Form || !dialog.Visible || handled.Contains(dialog))
+					continue;
+				string type = dialog.GetType().Name;
+				FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+				Seen.Add(type + "|" + dialog.Text + "|" + (text == null ? "" : text.GetValue(dialog)));
+				// the topology scan shows and disposes this window itself
+				if (type == "frmDiscovering")
+				{
+					handled.Add(dialog);
+					continue;
+				}
+				handled.Add(dialog);
+				int index = expectedTypes.IndexOf(type);
+				if (index >= 0)
+				{
+					DialogHandler handler = (DialogHandler)expectedHandlers[index];
+					expectedTypes.RemoveAt(index);
+					expectedHandlers.RemoveAt(index);
+					handler(dialog);
+				}
+				else if (dialog.Modal)
+					dialog.DialogResult = type == "MessageBoxForm" ? DialogResult.OK : DialogResult.Cancel;
+			}
+		}
+
+		/// <summary>Lets the form's timers, events and dialogs run for the given time.</summary>
+		public static void Pump(int milliseconds)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		/// <summary>Pumps until the condition holds or the time is up; returns the condition.</summary>
+		public bool PumpUntil(Condition condition, int milliseconds)
+		{
+			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+			while (!condition())
+			{
+				if (DateTime.Now > end)
+					return false;
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			return true;
+		}
+
+		public delegate bool Condition();
+
+		public object Get(string field)
+		{
+			return typeof(frmMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(Form);
+		}
+
+		public void Set(string field, object value)
+		{
+			typeof(frmMain).GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).SetValue(Form, value);
+		}
+
+		public object Call(string method, params object[] arguments)
+		{
+			return typeof(frmMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Form, arguments);
+		}
+
+		/// <summary>Clicks a menu item of the form through its wired Click event.</summary>
+		public void Click(string menuItem)
+		{
+			((MenuItem)Get(menuItem)).PerformClick();
+			Pump(200);
+		}
+
+		/// <summary>Raises an event of a control or component field as the control itself would.</summary>
+		public void Raise(string field, string onMethod, EventArgs e)
+		{
+			object target = Get(field);
+			target.GetType().GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { e });
+		}
+
+		public void Logon()
+		{
+			Click("mnuFileLogon");
+			Assert.True(PumpUntil(delegate() { return ((MenuItem)Get("mnuFileLogoff")).Enabled && !(bool)Get("keepCliTimerRunning"); }, 20000), "logon");
+			Pump(400);
+		}
+
+		/// <summary>Types text on the CLI tab, a key press at a time.</summary>
+		public void Type(string text)
+		{
+			foreach (char c in text)
+			{
+				Raise("txtCLI", "OnKeyPress", new KeyPressEventArgs(c));
+				Pump(20);
+			}
+		}
+
+		public string LastSeen(string type)
+		{
+			for (int i = Seen.Count - 1; i >= 0; i--)
+				if (((string)Seen[i]).StartsWith(type + "|"))
+					return (string)Seen[i];
+			return null;
+		}
+
+		public static string Top
+		{
+			get
+			{
+				DirectoryInfo folder = new DirectoryInfo(Folder);
+				while (!Directory.Exists(Path.Combine(folder.FullName, "stubs")))
+					folder = folder.Parent;
+				return folder.FullName;
+			}
+		}
+	}
+
+	/// <summary>
+	/// The board stand-in of stubs/ behind socat, linked as COM1 in the test folder.
+	/// </summary>
+	public class Board : IDisposable
+	{
+		private Process socat;
+
+		public Board(string arguments)
+		{
+			string exe = Path.Combine(ProgramDriver.Top, "stubs/BoardStandIn/bin/BoardStandIn.exe");
+			Start("PTY,link=COM1,rawer \"EXEC:mono " + exe + " " + arguments + "\"");
+		}
+
+		protected Board()
+		{
+		}
+
+		protected void Start(string socatArguments)
+		{
+			string link = Path.Combine(ProgramDriver.Folder, "COM1");
+			File.Delete(link);
+			ProcessStartInfo info = new ProcessStartInfo("socat", socatArguments);
+			info.WorkingDirectory = ProgramDriver.Folder;
+			info.UseShellExecute = false;
+			socat = Process.Start(info);
+			DateTime end = DateTime.Now.AddSeconds(5);
+			while (!File.Exists(link) && DateTime.Now < end)
+				Thread.Sleep(20);
+			Thread.Sleep(300);
+		}
+
+		public virtual void Dispose()
+		{
+			if (!socat.HasExited)
+			{
+				socat.Kill();
+				socat.WaitForExit();
+			}
+			File.Delete(Path.Combine(ProgramDriver.Folder, "COM1"));
+		}
+	}
+
+	/// <summary>
+	/// A board that the test plays itself: socat links a pty pair as COM1 and BOARD, and each
+	/// request line read on BOARD gets the reply the test gave for it, or none.
+	/// </summary>
+	public class ScriptedBoard : Board
+	{
+		private SerialPort port;
+		private Hashtable replies = new Hashtable();
+		private Thread reader;
+		public ArrayList Requests = ArrayList.Synchronized(new ArrayList());
+
+		public ScriptedBoard()
+		{
+			File.Delete(Path.Combine(ProgramDriver.Folder, "BOARD"));
+			Start("PTY,link=COM1,rawer PTY,link=BOARD,rawer");
+			port = new SerialPort(Path.Combine(ProgramDriver.Folder, "BOARD"));
+			port.ReadTimeout = 100;
+			port.Open();
+			reader = new Thread(new ThreadStart(ReadRequests));
+			reader.IsBackground = true;
+			reader.Start();
+		}
+
+		public void Reply(string request, string reply)
+		{
+			lock (replies)
+				replies[request] = reply;
+		}
+
+		public void Send(string text)
+		{
+			port.Write(text);
+		}
+
+		private void ReadRequests()
+		{
+			StringBuilder line = new StringBuilder();
+			while (port != null && port.IsOpen)
+			{
+				int b;
+				try
+				{
+					b = port.ReadByte();
+				}
+				catch (TimeoutException)
+				{
+					continue;
+				}
+				catch
+				{
+					return;
+				}
+				if (b != '\n')
+				{
+					line.Append((char)b);
+					continue;
+				}
+				string request = line.ToString().Trim();
+				line.Length = 0;
+				Requests.Add(request);
+				string reply;
+				lock (replies)
+					reply = (string)replies[request];
+				if (reply != null)
+					port.Write(reply);
+			}
+		}
+
+		public override void Dispose()
+		{
+			SerialPort open = port;
+			port = null;
+			open.Close();
+			base.Dispose();
+			File.Delete(Path.Combine(ProgramDriver.Folder, "BOARD"));
+		}
+	}
+}
