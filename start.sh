@@ -6,12 +6,7 @@
 # (no DISPLAY) the program runs under xvfb-run.
 top=$(cd "$(dirname "$0")" && pwd)
 cd "$top/001_ExpanderSASSwitch/bin/Debug/net48" || exit 1
-# a printer: cupsd with a default PDF queue, when none is there yet
-if ! lpstat -d 2>/dev/null | grep -q "system default destination:"; then
-	pgrep -x cupsd >/dev/null || cupsd
-	sleep 1
-	lpadmin -p PDF -E -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d PDF
-fi
+"$top/stubs/pdfprinter.sh"
 rm -f COM1
 socat PTY,link=COM1,rawer "EXEC:mono $top/stubs/BoardStandIn/bin/BoardStandIn.exe $*" &
 board=$!

@@ -19,20 +19,107 @@ namespace ExpanderSASSwitch.Tests
 	public delegate void DialogHandler(Form dialog);
 
 	/// <summary>
-	/// Starts the program's main form as the program does (frmMain, Show, Load) on a thread of its
-	/// own, answers the modal dialogs it opens with handlers the test queues, and drives menus and
-	/// handlers by their field and method names.
+	/// Answers the dialogs that open while it runs: a timer of the test's thread, which also ticks
+	/// inside modal loops, hands each new dialog to the handler queued for its type (MessageBoxForm
+	/// for a message box), and closes an unexpected modal one with Cancel (a message box with OK).
+	/// </summary>
+	public class Dialogs : IDisposable
+	{
+		/// <summary>Every dialog seen, as "type|caption|message".</summary>
+		public ArrayList Seen = new ArrayList();
+		public Form Ignore = null;
+		private ArrayList expectedTypes = new ArrayList();
+		private ArrayList expectedHandlers = new ArrayList();
+		private ArrayList handled = new ArrayList();
+		private System.Windows.Forms.Timer timer;
+
+		public Dialogs()
+		{
+			timer = new System.Windows.Forms.Timer();
+			timer.Interval = 100;
+			timer.Tick += new EventHandler(Answer);
+			timer.Start();
+		}
+
+		public void Dispose()
+		{
+			timer.Stop();
+			timer.Dispose();
+		}
+
+		/// <summary>The next dialog of that type goes to the handler.</summary>
+		public void Expect(string typeName, DialogHandler handler)
+		{
+			expectedTypes.Add(typeName);
+			expectedHandlers.Add(handler);
+		}
+
+		/// <summary>Queues a dialog that is answered with its OK (accept) button.</summary>
+		public void ExpectOk(string typeName)
+		{
+			Expect(typeName, new DialogHandler(Ok));
+		}
+
+		public static void Ok(Form dialog)
+		{
+			if (dialog.AcceptButton != null)
+				dialog.AcceptButton.PerformClick();
+			else
+				dialog.DialogResult = DialogResult.OK;
+		}
+
+		public int Count(string typeName)
+		{
+			int count = 0;
+			foreach (string seen in Seen)
+				if (seen.StartsWith(typeName + "|"))
+					count++;
+			return count;
+		}
+
+		public string Last(string typeName)
+		{
+			for (int i = Seen.Count - 1; i >= 0; i--)
+				if (((string)Seen[i]).StartsWith(typeName + "|"))
+					return (string)Seen[i];
+			return null;
+		}
+
+		private void Answer(object sender, EventArgs e)
+		{
+			Form[] open = new Form[Application.OpenForms.Count];
+			((ICollection)Application.OpenForms).CopyTo(open, 0);
+			foreach (Form dialog in open)
+			{
+				if (dialog == Ignore || !dialog.Visible || handled.Contains(dialog))
+					continue;
+				handled.Add(dialog);
+				string type = dialog.GetType().Name;
+				FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+				Seen.Add(type + "|" + dialog.Text + "|" + (text == null ? "" : text.GetValue(dialog)));
+				int index = expectedTypes.IndexOf(type);
+				if (index >= 0)
+				{
+					DialogHandler handler = (DialogHandler)expectedHandlers[index];
+					expectedTypes.RemoveAt(index);
+					expectedHandlers.RemoveAt(index);
+					handler(dialog);
+				}
+				else if (dialog.Modal)
+					dialog.DialogResult = type == "MessageBoxForm" ? DialogResult.OK : DialogResult.Cancel;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Starts the program's main form as the program does (frmMain, Show, Load) and drives menus,
+	/// controls and handlers by their field and method names.
 	/// </summary>
 	public class ProgramDriver : IDisposable
 	{
 		public static string Folder = AppDomain.CurrentDomain.BaseDirectory;
 		public frmMain Form;
-		/// <summary>Every dialog seen, as "type|caption|message".</summary>
-		public ArrayList Seen = new ArrayList();
-		private ArrayList expectedTypes = new ArrayList();
-		private ArrayList expectedHandlers = new ArrayList();
-		private ArrayList handled = new ArrayList();
-		private System.Windows.Forms.Timer dialogTimer;
+		public Dialogs Dialogs;
 
 		/// <summary>
 		/// Runs a test body on a new STA thread without a synchronization context, so that the form
@@ -61,14 +148,20 @@ namespace ExpanderSASSwitch.Tests
 
 		/// <summary>
 		/// firstStart removes Settings.xml; otherwise Settings.xml names COM1, as a confirmed options
-		/// dialog leaves it.
+		/// dialog leaves it. The event log starts empty.
 		/// </summary>
-		public ProgramDriver(bool firstStart)
+		public ProgramDriver(bool firstStart) : this(firstStart, new Dialogs())
+		{
+		}
+
+		/// <summary>With dialogs made beforehand, for what the start itself shows.</summary>
+		public ProgramDriver(bool firstStart, Dialogs dialogs)
 		{
 			Environment.CurrentDirectory = Folder;
 			File.Delete(Path.Combine(Folder, "EventLog.txt"));
-			File.Delete(Path.Combine(Folder, "Settings.xml"));
-			if (!firstStart)
+			if (firstStart)
+				File.Delete(Path.Combine(Folder, "Settings.xml"));
+			else
 			{
 				Options options = new Options();
 				options.ComNumber = 1;
@@ -76,84 +169,43 @@ namespace ExpanderSASSwitch.Tests
 				using (StreamWriter writer = new StreamWriter(Path.Combine(Folder, "Settings.xml")))
 					s.Serialize(writer, options);
 			}
-			dialogTimer = new System.Windows.Forms.Timer();
-			dialogTimer.Interval = 100;
-			dialogTimer.Tick += new EventHandler(AnswerDialogs);
-			dialogTimer.Start();
+			Dialogs = dialogs;
+			Start();
+		}
+
+		/// <summary>Starts the form again, as the next start of the program.</summary>
+		public void Start()
+		{
 			Form = new frmMain();
+			Dialogs.Ignore = Form;
 			Form.Show();
 			Pump(300);
 		}
 
-		public void Dispose()
+		public void Close()
 		{
 			if (!Form.IsDisposed)
 			{
 				Form.Close();
 				Form.Dispose();
 			}
-			dialogTimer.Stop();
-			dialogTimer.Dispose();
 			Pump(100);
 		}
 
-		/// <summary>
-		/// The next dialog of that type (MessageBoxForm for a message box) goes to the handler.
-		/// </summary>
+		public void Dispose()
+		{
+			Close();
+			Dialogs.Dispose();
+		}
+
 		public void Expect(string typeName, DialogHandler handler)
 		{
-			expectedTypes.Add(typeName);
-			expectedHandlers.Add(handler);
+			Dialogs.Expect(typeName, handler);
 		}
 
-		/// <summary>Queues a dialog that is answered with its OK (accept) button.</summary>
 		public void ExpectOk(string typeName)
 		{
-			Expect(typeName, new DialogHandler(Ok));
-		}
-
-		public static void Ok(Form dialog)
-		{
-			if (dialog.AcceptButton != null)
-				dialog.AcceptButton.PerformClick();
-			else
-				dialog.DialogResult = DialogResult.OK;
-		}
-
-		public static void Press(Form dialog, DialogResult result)
-		{
-			dialog.DialogResult = result;
-		}
-
-		private void AnswerDialogs(object sender, EventArgs e)
-		{
-			Form[] open = new Form[Application.OpenForms.Count];
-			((ICollection)Application.OpenForms).CopyTo(open, 0);
-			foreach (Form dialog in open)
-			{
-				if (dialog == Form || !dialog.Visible || handled.Contains(dialog))
-					continue;
-				string type = dialog.GetType().Name;
-				FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-				Seen.Add(type + "|" + dialog.Text + "|" + (text == null ? "" : text.GetValue(dialog)));
-				// the topology scan shows and disposes this window itself
-				if (type == "frmDiscovering")
-				{
-					handled.Add(dialog);
-					continue;
-				}
-				handled.Add(dialog);
-				int index = expectedTypes.IndexOf(type);
-				if (index >= 0)
-				{
-					DialogHandler handler = (DialogHandler)expectedHandlers[index];
-					expectedTypes.RemoveAt(index);
-					expectedHandlers.RemoveAt(index);
-					handler(dialog);
-				}
-				else if (dialog.Modal)
-					dialog.DialogResult = type == "MessageBoxForm" ? DialogResult.OK : DialogResult.Cancel;
-			}
+			Dialogs.ExpectOk(typeName);
 		}
 
 		/// <summary>Lets the form's timers, events and dialogs run for the given time.</summary>
@@ -168,7 +220,7 @@ namespace ExpanderSASSwitch.Tests
 		}
 
 		/// <summary>Pumps until the condition holds or the time is up; returns the condition.</summary>
-		public bool PumpUntil(Condition condition, int milliseconds)
+		public static bool PumpUntil(Condition condition, int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
 			while (!condition())
@@ -227,14 +279,6 @@ namespace ExpanderSASSwitch.Tests
 				Raise("txtCLI", "OnKeyPress", new KeyPressEventArgs(c));
 				Pump(20);
 			}
-		}
-
-		public string LastSeen(string type)
-		{
-			for (int i = Seen.Count - 1; i >= 0; i--)
-				if (((string)Seen[i]).StartsWith(type + "|"))
-					return (string)Seen[i];
-			return null;
 		}
 
 		public static string Top
