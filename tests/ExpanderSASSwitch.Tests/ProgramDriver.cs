@@ -121,29 +121,49 @@ namespace ExpanderSASSwitch.Tests
 		public frmMain Form;
 		public Dialogs Dialogs;
 
+		private static Thread uiThread = null;
+		private static TestBody uiBody = null;
+		private static Exception uiFailure = null;
+		private static AutoResetEvent uiStart = new AutoResetEvent(false);
+		private static AutoResetEvent uiDone = new AutoResetEvent(false);
+
 		/// <summary>
-		/// Runs a test body on a new STA thread without a synchronization context, so that the form
-		/// installs its own, as in the program, and rethrows what the body threw.
+		/// Runs a test body on the one STA thread that all tests share, as the program has one UI
+		/// thread (Mono posts every form's synchronization context to the thread that made the
+		/// first one), and rethrows what the body threw.
 		/// </summary>
 		public static void Run(TestBody body)
 		{
-			Exception failure = null;
-			Thread thread = new Thread(delegate()
+			if (uiThread == null)
 			{
+				uiThread = new Thread(new ThreadStart(RunBodies));
+				uiThread.IsBackground = true;
+				uiThread.SetApartmentState(ApartmentState.STA);
+				uiThread.Start();
+			}
+			uiBody = body;
+			uiStart.Set();
+			uiDone.WaitOne();
+			if (uiFailure != null)
+				throw new Exception(uiFailure.GetType().Name + ": " + uiFailure.Message + "\n" + uiFailure.StackTrace, uiFailure);
+		}
+
+		private static void RunBodies()
+		{
+			while (true)
+			{
+				uiStart.WaitOne();
+				uiFailure = null;
 				try
 				{
-					body();
+					uiBody();
 				}
 				catch (Exception e)
 				{
-					failure = e;
+					uiFailure = e;
 				}
-			});
-			thread.SetApartmentState(ApartmentState.STA);
-			thread.Start();
-			thread.Join();
-			if (failure != null)
-				throw new Exception(failure.GetType().Name + ": " + failure.Message + "\n" + failure.StackTrace, failure);
+				uiDone.Set();
+			}
 		}
 
 		/// <summary>
