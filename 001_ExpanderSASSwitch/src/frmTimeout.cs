@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace ExpanderSASSwitch
@@ -18,14 +17,6 @@ namespace ExpanderSASSwitch
 		private System.Windows.Forms.Button btnOk;
 		private System.Windows.Forms.Button btnCancel;
 		private System.ComponentModel.Container components = null;
-
-		/// <summary>
-		/// The text of the up-down control as it was when the control last lost focus, or null
-		/// while the control has focus. NumericUpDown pulls a typed number past its range back to
-		/// 0 or 15 when it loses focus, so this is kept to check what was typed rather than what
-		/// the control made of it.
-		/// </summary>
-		private string _TimeoutTextAtLostFocus = null;
 
 		public frmTimeout()
 		{
@@ -92,8 +83,6 @@ namespace ExpanderSASSwitch
 																				   0,
 																				   0,
 																				   0});
-			this.numPartialPathwayTimeout.GotFocus += new System.EventHandler(this.numPartialPathwayTimeout_GotFocus);
-			this.numPartialPathwayTimeout.LostFocus += new System.EventHandler(this.numPartialPathwayTimeout_LostFocus);
 			// 
 			// panel1
 			// 
@@ -165,66 +154,23 @@ namespace ExpanderSASSwitch
 			}
 		}
 
-		private void numPartialPathwayTimeout_GotFocus(object sender, System.EventArgs e)
-		{
-			// While the control has focus its own text is current, so the saved text no longer
-			// applies. This also covers a click on the spin buttons, which focuses the control.
-			_TimeoutTextAtLostFocus = null;
-		}
-
-		private void numPartialPathwayTimeout_LostFocus(object sender, System.EventArgs e)
-		{
-			// NumericUpDown raises LostFocus before it parses the text, so the text typed is still
-			// there at this point.
-			_TimeoutTextAtLostFocus = numPartialPathwayTimeout.Text;
-		}
-
-		/// <summary>
-		/// Validation runs only for OK, and Cancel closes without any checks. Text that is not a
-		/// whole number from 0 to 15 keeps the dialog open, instead of being quietly replaced by
-		/// the nearest limit. After the message the control shows the value it made of the text,
-		/// and that value is accepted on the next OK.
-		/// </summary>
 		private void frmTimeout_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			// Only OK is checked. The typed text is checked before Value is read, because reading
+			// Value pulls an out-of-range entry back to the nearest bound without a word.
 			if (this.DialogResult == DialogResult.OK)
 			{
-				// With Enter the focus is still in the control and its text is as typed. With a
-				// click on Ok the focus has already moved to the button, so the text saved when it
-				// moved is checked.
-				string text;
-				if (numPartialPathwayTimeout.ContainsFocus)
-					text = numPartialPathwayTimeout.Text;
-				else
-					text = _TimeoutTextAtLostFocus;
-
-				if (text != null && !IsTimeoutText(text))
+				int typed;
+				if (!int.TryParse(numPartialPathwayTimeout.Text, out typed)
+					|| typed < (int)numPartialPathwayTimeout.Minimum || typed > (int)numPartialPathwayTimeout.Maximum)
 				{
 					e.Cancel = true;
 					MessageBox.Show(this, "The partial pathway timeout must be a whole number from 0 to 15",
 						Application.ProductName,
 						MessageBoxButtons.OK,
 						MessageBoxIcon.Stop);
-					// The message box took the focus, so the control has already replaced the
-					// text. Dropping the saved text lets that value through on the next OK.
-					_TimeoutTextAtLostFocus = null;
-					numPartialPathwayTimeout.Focus();
-					numPartialPathwayTimeout.Select(0, numPartialPathwayTimeout.Text.Length);
 				}
 			}
-		}
-
-		/// <summary>
-		/// True for a whole decimal number from 0 to 15, the range of the up-down control.
-		/// </summary>
-		private bool IsTimeoutText(string text)
-		{
-			int timeout;
-
-			if (!int.TryParse(text.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture, out timeout))
-				return false;
-
-			return timeout >= (int) numPartialPathwayTimeout.Minimum && timeout <= (int) numPartialPathwayTimeout.Maximum;
 		}
 	}
 }

@@ -378,6 +378,10 @@ namespace ExpanderSASSwitch.Tests
 			reader.Start();
 		}
 
+		/// <summary>
+		/// The reply to a request line, named whole ("GUI 3 00") or by its command ("GUI 2"); a null
+		/// reply leaves the request unanswered.
+		/// </summary>
 		public void Reply(string request, string reply)
 		{
 			lock (replies)
@@ -416,8 +420,9 @@ namespace ExpanderSASSwitch.Tests
 				line.Length = 0;
 				Requests.Add(request);
 				string reply;
+				string[] words = request.Split(' ');
 				lock (replies)
-					reply = (string)replies[request];
+					reply = (string)(replies.ContainsKey(request) || words.Length < 2 ? replies[request] : replies[words[0] + " " + words[1]]);
 				if (reply != null)
 					port.Write(reply);
 			}
