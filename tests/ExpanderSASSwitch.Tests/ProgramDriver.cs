@@ -214,8 +214,14 @@ namespace ExpanderSASSwitch.Tests
 
 		public void Dispose()
 		{
-			Close();
-			Dialogs.Dispose();
+			try
+			{
+				Close();
+			}
+			finally
+			{
+				Dialogs.Dispose();
+			}
 		}
 
 		public void Expect(string typeName, DialogHandler handler)
