@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace ExpanderSASSwitch
@@ -382,19 +381,19 @@ namespace ExpanderSASSwitch
 				uint lo;
 				uint maxRouteIndexes;
 
-				if (!TryParseHexWord(txtSasAddressHi.Text, out hi))
+				if (!frmSasAddress.TryParseHexWord(txtSasAddressHi.Text, out hi))
 				{
 					e.Cancel = true;
 					Refuse(txtSasAddressHi, "Each SAS address word must be 1 to 8 hexadecimal digits (0-9, A-F)");
 					return;
 				}
-				if (!TryParseHexWord(txtSasAddressLo.Text, out lo))
+				if (!frmSasAddress.TryParseHexWord(txtSasAddressLo.Text, out lo))
 				{
 					e.Cancel = true;
 					Refuse(txtSasAddressLo, "Each SAS address word must be 1 to 8 hexadecimal digits (0-9, A-F)");
 					return;
 				}
-				if (!TryParseHexWord(txtMaxRouteIndexes.Text, out maxRouteIndexes))
+				if (!frmSasAddress.TryParseHexWord(txtMaxRouteIndexes.Text, out maxRouteIndexes))
 				{
 					e.Cancel = true;
 					Refuse(txtMaxRouteIndexes, "The maximum route indexes must be 1 to 8 hexadecimal digits (0-9, A-F)");
@@ -418,15 +417,6 @@ namespace ExpanderSASSwitch
 				MessageBoxIcon.Stop);
 			textBox.Focus();
 			textBox.SelectAll();
-		}
-
-		/// <summary>
-		/// Accepts 1 to 8 hex digits with no "0x" prefix; surrounding spaces are ignored. Empty
-		/// text and anything that does not fit in 32 bits is rejected.
-		/// </summary>
-		private static bool TryParseHexWord(string text, out uint value)
-		{
-			return uint.TryParse(text.Trim(), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out value);
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
-using System.Globalization;
 using System.Windows.Forms;
 
 namespace ExpanderSASSwitch
@@ -158,7 +157,7 @@ namespace ExpanderSASSwitch
 			{
 				uint maxRouteIndexes;
 
-				if (!uint.TryParse(txtMaxRouteIndexes.Text.Trim(), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out maxRouteIndexes))
+				if (!frmSasAddress.TryParseHexWord(txtMaxRouteIndexes.Text, out maxRouteIndexes))
 				{
 					e.Cancel = true;
 					MessageBox.Show(this, "The maximum route indexes must be 1 to 8 hexadecimal digits (0-9, A-F)",

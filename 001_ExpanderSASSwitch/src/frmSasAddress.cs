@@ -225,9 +225,10 @@ namespace ExpanderSASSwitch
 
 		/// <summary>
 		/// Accepts 1 to 8 hex digits with no "0x" prefix; surrounding spaces are ignored. Empty
-		/// text and anything that does not fit in 32 bits is rejected.
+		/// text and anything that does not fit in 32 bits is rejected. The other dialogs that take
+		/// hex words use it too.
 		/// </summary>
-		private static bool TryParseHexWord(string text, out uint value)
+		internal static bool TryParseHexWord(string text, out uint value)
 		{
 			return uint.TryParse(text.Trim(), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out value);
 		}

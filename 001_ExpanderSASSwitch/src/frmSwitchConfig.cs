@@ -281,13 +281,13 @@ namespace ExpanderSASSwitch
 				int warning;
 				int failure;
 
-				if (!TryParseHexWord(txtSasAddressHi.Text, out hi))
+				if (!frmSasAddress.TryParseHexWord(txtSasAddressHi.Text, out hi))
 				{
 					e.Cancel = true;
 					RefuseHexWord(txtSasAddressHi);
 					return;
 				}
-				if (!TryParseHexWord(txtSasAddressLo.Text, out lo))
+				if (!frmSasAddress.TryParseHexWord(txtSasAddressLo.Text, out lo))
 				{
 					e.Cancel = true;
 					RefuseHexWord(txtSasAddressLo);
@@ -337,15 +337,6 @@ namespace ExpanderSASSwitch
 				MessageBoxIcon.Stop);
 			textBox.Focus();
 			textBox.SelectAll();
-		}
-
-		/// <summary>
-		/// Accepts 1 to 8 hex digits with no "0x" prefix; surrounding spaces are ignored. Empty
-		/// text and anything that does not fit in 32 bits is rejected.
-		/// </summary>
-		private static bool TryParseHexWord(string text, out uint value)
-		{
-			return uint.TryParse(text.Trim(), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out value);
 		}
 
 		/// <summary>
