@@ -1529,7 +1529,9 @@ namespace ExpanderSASSwitch
 		// panelStatisticsRight
 		// 
 		this.panelStatisticsRight.Dock = System.Windows.Forms.DockStyle.Fill;
+		this.panelStatisticsRight.Location = new System.Drawing.Point(123, 0);
 		this.panelStatisticsRight.Name = "panelStatisticsRight";
+		this.panelStatisticsRight.Size = new System.Drawing.Size(613, 551);
 		this.panelStatisticsRight.TabIndex = 2;
 		// 
 		// tabControl1
