@@ -683,6 +683,7 @@ namespace ExpanderSASSwitch
 					this.keepCliTimerRunning = true;
 					foreach (int i in setting.Phys)
 						StartResetErrorCounters(i, setting.IsPhyResetErrCounters, setting.IsLinkResetErrCounters, setting.IsPcmResetErrCounters);				
+					this.keepCliTimerRunning = false;
 				}
 			}
 			finally
