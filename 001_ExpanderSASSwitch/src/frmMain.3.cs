@@ -672,20 +672,30 @@ namespace ExpanderSASSwitch
             }
         }
 
+        /// <summary>
+        /// Set while the tray icon restores the window: Mono raises Resize inside Show() while the
+        /// window still reads as minimized, and frmMain_Resize would hide it again.
+        /// </summary>
+        private bool restoring = false;
+
         private void notifyIcon_Click(object sender, EventArgs e)
         {
             if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized)
             {
+                restoring = true;
                 this.Show();
                 this.WindowState = System.Windows.Forms.FormWindowState.Normal;
+                restoring = false;
             }
         }
         private void ctxmnuIconRestore_Click(object sender, EventArgs e)
         {
             if (this.WindowState == System.Windows.Forms.FormWindowState.Minimized)
             {
+                restoring = true;
                 this.Show();
                 this.WindowState = System.Windows.Forms.FormWindowState.Normal;
+                restoring = false;
             }
         }
 

@@ -655,7 +655,7 @@ namespace ExpanderSASSwitch
 			if(WindowState == FormWindowState.Minimized)
 			{
 				// When hidden, the window can only come back through code outside this handler.
-				if(options.HideWhenMinimized)
+				if(options.HideWhenMinimized && !restoring)
 					Hide();
 			}
 			else

@@ -167,9 +167,7 @@ namespace ExpanderSASSwitch.Tests
 					Toolbar(program, "tbUser");
 					Assert.False(logoff.Enabled);
 
-					// minimizing is the window manager's job: the test display has none of its own. Under
-					// Mono, Show() raises Resize while the window still reads as minimized, so the form
-					// comes back on screen but keeps Visible false: only the window state is checked.
+					// minimizing is the window manager's job: the test display has none of its own
 					ProcessStartInfo openbox = new ProcessStartInfo("openbox");
 					openbox.UseShellExecute = false;
 					Process wm = Process.Start(openbox);
@@ -178,10 +176,10 @@ namespace ExpanderSASSwitch.Tests
 						program.Click("ctxmnuIconHideWhenMinimized");
 						Assert.True(ProgramDriver.PumpUntil(delegate() { return Minimize(program.Form) && !program.Form.Visible; }, 10000), "hidden when minimized");
 						program.Click("ctxmnuIconRestore");
-						Assert.True(ProgramDriver.PumpUntil(delegate() { return program.Form.WindowState == FormWindowState.Normal; }, 5000), "restore");
-						Assert.True(ProgramDriver.PumpUntil(delegate() { return Minimize(program.Form); }, 5000));
+						Assert.True(ProgramDriver.PumpUntil(delegate() { return program.Form.Visible && program.Form.WindowState == FormWindowState.Normal; }, 5000), "restore");
+						Assert.True(ProgramDriver.PumpUntil(delegate() { return Minimize(program.Form) && !program.Form.Visible; }, 5000));
 						program.Raise("notifyIcon", "OnClick", EventArgs.Empty);
-						Assert.True(ProgramDriver.PumpUntil(delegate() { return program.Form.WindowState == FormWindowState.Normal; }, 5000), "icon click");
+						Assert.True(ProgramDriver.PumpUntil(delegate() { return program.Form.Visible && program.Form.WindowState == FormWindowState.Normal; }, 5000), "icon click");
 					}
 					finally
 					{
