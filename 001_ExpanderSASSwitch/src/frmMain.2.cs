@@ -186,7 +186,7 @@ namespace ExpanderSASSwitch
 			System.Diagnostics.Process currProcess = 
 				System.Diagnostics.Process.GetCurrentProcess();
 			System.Diagnostics.Process[] allProcesses = 
-				System.Diagnostics.Process.GetProcesses();
+				System.Diagnostics.Process.GetProcessesByName(currProcess.ProcessName);
 			foreach (System.Diagnostics.Process p in allProcesses) 
 			{
 				// Instances match by process name only. A different program whose executable has
@@ -294,6 +294,8 @@ namespace ExpanderSASSwitch
 			comPort.Open = false;
 			SaveOptions();
 			PlayWave(soundShutdown, false, true);
+			// Host mend, like PostMessage: Mono's tray icon must be hidden before exit, else its finalizer throws or the exit hangs.
+			notifyIcon.Visible = false;
 		}
 
 		#endregion
