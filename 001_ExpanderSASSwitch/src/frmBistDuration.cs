@@ -147,33 +147,11 @@ namespace ExpanderSASSwitch
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "BIST Duration";
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmBistDuration_Closing);
 			((System.ComponentModel.ISupportInitialize)(this.numDuration)).EndInit();
 			this.ResumeLayout(false);
 
 		}
 		#endregion
-
-		private void frmBistDuration_Closing(object sender, System.ComponentModel.CancelEventArgs e)
-		{
-			// Only OK is checked. The typed text is checked before Value is read, because reading
-			// Value pulls an out-of-range entry back to the nearest bound without a word. The
-			// up-down control itself does the same when it validates its text, for example when
-			// the focus leaves it, so this check only sees text that is still unvalidated.
-			if (this.DialogResult == DialogResult.OK)
-			{
-				int typed;
-				if (!int.TryParse(numDuration.Text, out typed)
-					|| typed < (int)numDuration.Minimum || typed > (int)numDuration.Maximum)
-				{
-					e.Cancel = true;
-					MessageBox.Show(this, "The BIST duration must be a whole number of seconds from 20 to 5100",
-						Application.ProductName,
-						MessageBoxButtons.OK,
-						MessageBoxIcon.Stop);
-				}
-			}
-		}
 
 		/// <summary>
 		/// The duration in seconds, within the bounds of numDuration.

@@ -129,7 +129,6 @@ namespace ExpanderSASSwitch
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Partial Pathway Timeout";
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmTimeout_Closing);
 			((System.ComponentModel.ISupportInitialize)(this.numPartialPathwayTimeout)).EndInit();
 			this.ResumeLayout(false);
 
@@ -151,25 +150,6 @@ namespace ExpanderSASSwitch
 				// NumericUpDown throws ArgumentOutOfRangeException for a value outside 0 to 15,
 				// as the same control in frmPhyConfig does.
 				numPartialPathwayTimeout.Value = value;
-			}
-		}
-
-		private void frmTimeout_Closing(object sender, System.ComponentModel.CancelEventArgs e)
-		{
-			// Only OK is checked. The typed text is checked before Value is read, because reading
-			// Value pulls an out-of-range entry back to the nearest bound without a word.
-			if (this.DialogResult == DialogResult.OK)
-			{
-				int typed;
-				if (!int.TryParse(numPartialPathwayTimeout.Text, out typed)
-					|| typed < (int)numPartialPathwayTimeout.Minimum || typed > (int)numPartialPathwayTimeout.Maximum)
-				{
-					e.Cancel = true;
-					MessageBox.Show(this, "The partial pathway timeout must be a whole number from 0 to 15",
-						Application.ProductName,
-						MessageBoxButtons.OK,
-						MessageBoxIcon.Stop);
-				}
 			}
 		}
 	}

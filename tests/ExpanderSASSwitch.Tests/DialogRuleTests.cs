@@ -4,8 +4,8 @@ using Xunit;
 namespace ExpanderSASSwitch.Tests
 {
 	/// <summary>
-	/// The rules the dialogs hold of their own: hex input, the range of a number, the zone count
-	/// per family and the "All PHYs" choice. Each dialog is shown and closed with OK as the user
+	/// The rules the dialogs hold of their own: hex input, the zone count per family and the
+	/// "All PHYs" choice. Each dialog is shown and closed with OK as the user
 	/// would; a refused value leaves it open behind a message box.
 	/// </summary>
 	public class DialogRuleTests
@@ -36,29 +36,6 @@ namespace ExpanderSASSwitch.Tests
 					Assert.True(CloseWithOk(dialog));
 					Assert.Equal(0x5000C500u, dialog.SasAddressHi);
 					Assert.Equal(0xA0A0u, dialog.SasAddressLo);
-				}
-			});
-		}
-
-		[Fact]
-		public void TimeoutRefusesANumberPastFifteen()
-		{
-			ProgramDriver.Run(delegate()
-			{
-				using (Dialogs dialogs = new Dialogs())
-				{
-					frmTimeout dialog = new frmTimeout();
-					dialog.Show();
-					// typed into the up-down control's own text box
-					Control number = dialog.Controls.Find("numPartialPathwayTimeout", true)[0];
-					foreach (Control part in number.Controls)
-						if (part is TextBox)
-							number = part;
-					number.Text = "16";
-					Assert.False(CloseWithOk(dialog));
-					number.Text = "15";
-					Assert.True(CloseWithOk(dialog));
-					Assert.Equal(15, dialog.Timeout);
 				}
 			});
 		}
