@@ -387,7 +387,7 @@ namespace ExpanderSASSwitch
 			phyNum &= 0xFF;			// bound phyNum
 
 			sbStatus.Text = " Sending Transmit BIST pattern request for ";
-			sbStatus.Text += phyNum <= 0xFF ? "PHY " + phyNum.ToString() : "All PHYs";
+			sbStatus.Text += phyNum < 0xFF ? "PHY " + phyNum.ToString() : "All PHYs";
 
 			int bp = (int) bistPattern;
 			int pr = (int) bistPhyRate;

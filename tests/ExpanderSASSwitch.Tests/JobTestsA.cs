@@ -144,9 +144,15 @@ namespace ExpanderSASSwitch.Tests
 					program.ExpectOk("frmBistTransmit");
 					program.Click("mnuBistTx");
 					program.Expect("frmBistPattern", PickPhy(12));
-					program.ExpectOk("frmBistTransmit");
+					string allPhysStatus = null;
+					program.Expect("frmBistTransmit", delegate(Form dialog)
+					{
+						allPhysStatus = ((StatusBarPanel)program.Get("sbStatus")).Text;
+						Dialogs.Ok(dialog);
+					});
 					program.Click("mnuBistTx");
 					Assert.Equal(2, program.Dialogs.Count("frmBistTransmit"));
+					Assert.Equal(" Sending Transmit BIST pattern request for All PHYs", allPhysStatus);
 
 					// 100 s: the noisy PHY's error count grows with the duration
 					program.Expect("frmBistDuration", delegate(Form dialog)
