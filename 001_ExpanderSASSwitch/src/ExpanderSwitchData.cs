@@ -727,21 +727,19 @@ namespace ExpanderSASSwitch
 
 				if(frmExpanderConfig.ShowDialog() == DialogResult.OK)
 				{
+					// A maximum above the device default is rejected: false is returned and every
+					// value keeps its old setting.
+					if(frmExpanderConfig.MaxRouteIndexes > this.DefaultMaxRouteIndexes)
+					{
+						return bSuccess;
+					}
+
 					this.SasAddressLo = frmExpanderConfig.SasAddressLo;
 					this.SasAddressHi = frmExpanderConfig.SasAddressHi;
 					this.ProductId = frmExpanderConfig.ProductId;
 					this.ProductRev = frmExpanderConfig.ProductRev;
 					this.VendorId = frmExpanderConfig.VendorId;
 					this.SspVirtualPhyEnabled = frmExpanderConfig.SspVirtualPhyEnabled;
-
-					// A maximum above the device default is rejected: false is returned,
-					// MaxRouteIndexes keeps its old value, but the address, identity strings and
-					// virtual phy flag set just above have already been accepted.
-					if(frmExpanderConfig.MaxRouteIndexes > this.DefaultMaxRouteIndexes)
-					{
-						return bSuccess;
-					}
-
 					this.MaxRouteIndexes = frmExpanderConfig.MaxRouteIndexes;
 					bSuccess = true;
 				}

@@ -34,6 +34,8 @@ namespace ExpanderSASSwitch
             // ImageList must be set before any row is drawn, because this read sits outside the
             // try.
             Size szImage = _ImageList.ImageSize;
+            // One brush serves the row and is disposed once it is drawn.
+            SolidBrush brush = new SolidBrush(e.ForeColor);
             try
             {
                 // The cast fails for items that are not GListBoxItem, and Items[-1] throws; the
@@ -43,19 +45,20 @@ namespace ExpanderSASSwitch
                 {
                     _ImageList.Draw(e.Graphics, rc.Left, rc.Top, glItem.ImageIndex);
                     // Text starts one image width to the right so it does not overlap the icon.
-                    e.Graphics.DrawString(glItem.Text, e.Font, new SolidBrush(e.ForeColor), rc.Left + szImage.Width, rc.Top);
+                    e.Graphics.DrawString(glItem.Text, e.Font, brush, rc.Left + szImage.Width, rc.Top);
                 }
                 else
-                    e.Graphics.DrawString(glItem.Text, e.Font, new SolidBrush(e.ForeColor), rc.Left, rc.Top);
+                    e.Graphics.DrawString(glItem.Text, e.Font, brush, rc.Left, rc.Top);
             }
             catch
             {
                 // e.Index is -1 when there is no item to draw, so the control's own Text is drawn.
                 if ((e.Index != -1))
-                    e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), rc.Left, rc.Top);
+                    e.Graphics.DrawString(this.Items[e.Index].ToString(), e.Font, brush, rc.Left, rc.Top);
                 else
-                    e.Graphics.DrawString(this.Text, e.Font, new SolidBrush(e.ForeColor), rc.Left, rc.Top);
+                    e.Graphics.DrawString(this.Text, e.Font, brush, rc.Left, rc.Top);
             }
+            brush.Dispose();
             // Runs after the custom drawing so DrawItem subscribers paint on top of it.
             base.OnDrawItem(e);
         }

@@ -504,6 +504,9 @@ namespace ExpanderSASSwitch
 					item7154SataTxDriveLevel2.SubItems[1].Text = _phyData.SataDriveLevel2_7153_01String;
 					item7154SasTxDriveLevel1.SubItems[1].Text = _phyData.SasDriveLevel1_7153_01String;
 					item7154SasTxDriveLevel2.SubItems[1].Text = _phyData.SasDriveLevel2_7153_01String;
+					// Added by 7154 FW v1.07
+					if (_fwVersion == "01.07")
+						item7154Slew.SubItems[1].Text = _phyData.SlewString;
 				}
 				else
 				{

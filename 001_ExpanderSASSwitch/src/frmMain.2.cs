@@ -390,8 +390,8 @@ namespace ExpanderSASSwitch
 				reader.XmlResolver = null;
 				try
 				{
-					// Any exception from here to the end of the try is swallowed, including one
-					// from the status refresh. The user then sees no success message and no error.
+					// Any exception from here to the end of the try, including one from the status
+					// refresh, is reported in the catch below.
 					optionsexp = (OptionsExp)s.Deserialize(reader);
 
 					// Initialize
@@ -417,6 +417,12 @@ namespace ExpanderSASSwitch
 				}
 				catch
 				{
+					MessageBox.Show(this, 
+						"Configuration could not be loaded from " + 
+						Application.StartupPath + "\\SettingsExp.xml",
+						" Selrovo SAS Products Manager",
+						MessageBoxButtons.OK,
+						MessageBoxIcon.Error);
 				}
 				finally
 				{
@@ -608,9 +614,9 @@ namespace ExpanderSASSwitch
 				// Build combo box
 				foreach (int i in availableSerialPorts)
 					parms.cbxComNumber.Items.Add("Com " + i.ToString()); 
-				// The first available port is preselected, not the one in options.ComNumber.
-				// Pressing OK without changing it switches to that port.
-				if (parms.cbxComNumber.Items.Count > 0) parms.cbxComNumber.SelectedIndex = 0;
+				// The port in options.ComNumber is preselected, or the first available port when
+				// it is not listed, so pressing OK without changing it keeps that port.
+				if (parms.cbxComNumber.Items.Count > 0) parms.cbxComNumber.SelectedIndex = Math.Max(0, availableSerialPorts.IndexOf(options.ComNumber));
 
 				// Update values
 				if (parms.ShowDialog() == DialogResult.OK)

@@ -284,12 +284,12 @@ namespace ExpanderSASSwitch
         {
             try
             {
-                // The first help file found is opened through its file association; any failure to
-                // start it is ignored.
+                // The first help file found in the program's folder is opened from there through
+                // its file association; any failure to start it is ignored.
                 if (File.Exists(Path.Combine(Application.StartupPath, "SASPRODUCTSGUI.HLP")))
-                    System.Diagnostics.Process.Start("SASPRODUCTSGUI.HLP", "SASPRODUCTSGUI.HLP");
+                    System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "SASPRODUCTSGUI.HLP"), "SASPRODUCTSGUI.HLP");
                 else if (File.Exists(Path.Combine(Application.StartupPath, "SASSWITCHMGR.HLP")))
-                    System.Diagnostics.Process.Start("SASSWITCHMGR.HLP", "SASSWITCHMGR.HLP");
+                    System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "SASSWITCHMGR.HLP"), "SASSWITCHMGR.HLP");
             }
             catch
             {
@@ -493,10 +493,19 @@ namespace ExpanderSASSwitch
                         // token is ignored.
                         for (int i = 1; i < matches.Count - 1; i += 2)
                         {
-                            // A token here that is not hex makes Convert throw, and this call is
-                            // not in a try block.
-                            int idPhy = Convert.ToInt32(matches[i].Value, 16);
-                            int eventInfo = Convert.ToInt32(matches[i + 1].Value, 16);
+                            int idPhy, eventInfo;
+                            try
+                            {
+                                idPhy = Convert.ToInt32(matches[i].Value, 16);
+                                eventInfo = Convert.ToInt32(matches[i + 1].Value, 16);
+                            }
+                            catch
+                            {
+                                // A pair that is not hex is logged as unknown, as a bad event
+                                // code is, and ends the list.
+                                LogSwitchEvent(-1);
+                                break;
+                            }
 
                             LogPhyEvent(idPhy, eventInfo);
                             PostMessage(this.Handle, WM_PHY_EVENT, idPhy, eventInfo);
@@ -521,8 +530,8 @@ namespace ExpanderSASSwitch
                 return;
 
             // Event frames arrive between '%' bytes; the bytes after the opening '%' collect in
-            // sbEvent until the closing '%', and a chunk that starts no frame goes to the terminal
-            // untouched.
+            // sbEvent until the closing '%', and the bytes outside every frame go to the terminal.
+            MemoryStream cliBytes = new MemoryStream();
             foreach (byte b in e.Data())
             {
                 if (eventInProgress)
@@ -531,9 +540,6 @@ namespace ExpanderSASSwitch
                     {
                         eventInProgress = false;
                         ProcessEvent();
-                        // Returning here drops any bytes after the closing '%' in this chunk, so
-                        // CLI text that shares a chunk with an event frame is never shown.
-                        return;
                     }
                     else
                         sbEvent.Append((char)b);
@@ -545,11 +551,11 @@ namespace ExpanderSASSwitch
                     sbEvent.Remove(0, sbEvent.Length);
                     eventInProgress = true;
                 }
+                else
+                    cliBytes.WriteByte(b);
             }
-            // A chunk that ends mid-event is kept out of the terminal, but a chunk that holds a
-            // whole event, or ends one, is not passed on either because of the return above.
-            if (!eventInProgress)
-                ProcessCLIString(e.Data());
+            if (cliBytes.Length > 0)
+                ProcessCLIString(cliBytes.ToArray());
         }
 
         private void ProcessCLIString(byte[] data)

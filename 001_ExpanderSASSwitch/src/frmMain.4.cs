@@ -162,12 +162,13 @@ namespace ExpanderSASSwitch
         /// </summary>
         private void GetPhyStatistics(int phyNum)
         {
-            Cursor = Cursors.WaitCursor;
-            sbStatus.Text = " Getting Phy Statistics";
-
-            // When the switch is off, no request is sent.
+            // When the switch is off, no request is sent and the cursor and status text stay as
+            // they are.
             if (!expanderSwitchOn)
                 return;
+
+            Cursor = Cursors.WaitCursor;
+            sbStatus.Text = " Getting Phy Statistics";
 
             try
             {
@@ -234,11 +235,11 @@ namespace ExpanderSASSwitch
         {
             string strReq = "";
 
-            Cursor = Cursors.WaitCursor;
-            sbStatus.Text = " Setting Link Statistics";
-
             if (!expanderSwitchOn)
                 return;
+
+            Cursor = Cursors.WaitCursor;
+            sbStatus.Text = " Setting Link Statistics";
 
             try
             {
@@ -316,11 +317,11 @@ namespace ExpanderSASSwitch
         /// </summary>
         private void GetLinkStatistics(int phyNum)
         {
-            Cursor = Cursors.WaitCursor;
-            sbStatus.Text = " Getting Link Statistics";
-
             if (!expanderSwitchOn)
                 return;
+
+            Cursor = Cursors.WaitCursor;
+            sbStatus.Text = " Getting Link Statistics";
 
             try
             {
@@ -564,11 +565,11 @@ namespace ExpanderSASSwitch
         {
             string strReq = "";
 
-            Cursor = Cursors.WaitCursor;
-            sbStatus.Text = " Setting PCM Statistics";
-
             if (!expanderSwitchOn)
                 return;
+
+            Cursor = Cursors.WaitCursor;
+            sbStatus.Text = " Setting PCM Statistics";
 
             try
             {

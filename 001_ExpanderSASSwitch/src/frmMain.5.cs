@@ -708,8 +708,13 @@ namespace ExpanderSASSwitch
 				brush, right - 150, bottom + 20);
 
 			// Another page is requested only while unprinted entries remain. The fonts and pen
-			// created above are never disposed.
+			// created above are disposed with the page.
 			e.HasMorePages = currentPrintEntry < lvEvents.Items.Count;
+			bodySimple.Dispose();
+			bodyBold.Dispose();
+			titleFont.Dispose();
+			footerFont.Dispose();
+			p.Dispose();
 
 		}
 

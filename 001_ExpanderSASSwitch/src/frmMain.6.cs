@@ -18,9 +18,9 @@ namespace ExpanderSASSwitch
 			for(int i = 0; i < expanderDevice.DeviceCount; i++)
 			{
 				Device curDevice = expanderDevice.GetDevice(i);
-				// The label uses the PHYs of the expander being walked, not of the child. The
-				// child device goes in Tag for the double-click handlers.
-				TreeNode curNode = expanderNode.Nodes.Add("PHY" + (expanderDevice.ParentPhys.Count > 1 ? "s " : " ") + expanderDevice.ParentPhyString);
+				// The label names the PHYs the child is attached through. The child device goes in
+				// Tag for the double-click handlers.
+				TreeNode curNode = expanderNode.Nodes.Add("PHY" + (curDevice.ParentPhys.Count > 1 ? "s " : " ") + curDevice.ParentPhyString);
 				curNode.Tag = curDevice;
 
 				switch(curDevice.DeviceType)
@@ -575,8 +575,12 @@ namespace ExpanderSASSwitch
 		private void UpdateStatusBarStatus()
 		{
 			// The icon names are manifest resource names and must match the embedded files
-			// exactly.
-			sbStatus.Icon = new Icon(assembly.GetManifestResourceStream(expanderSwitchOn ? "SASProduct.Online.ico" : "SASProduct.Offline.ico"));
+			// exactly. The stream and the icon it replaces are disposed once the new icon is set.
+			Icon oldIcon = sbStatus.Icon;
+			using (System.IO.Stream stream = assembly.GetManifestResourceStream(expanderSwitchOn ? "SASProduct.Online.ico" : "SASProduct.Offline.ico"))
+				sbStatus.Icon = new Icon(stream);
+			if (oldIcon != null)
+				oldIcon.Dispose();
 			if(expanderOrSwitch == 0)
 				sbStatus.Text = " Switch Status: " + (expanderSwitchOn ? "Online" : "Offline");
 			else

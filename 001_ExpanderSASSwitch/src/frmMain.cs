@@ -467,7 +467,7 @@ public partial class frmMain : System.Windows.Forms.Form
     /// </summary>
     private const int ledRedOff = 14;
     private const int ledYellowOn = 2;
-    private const int ledYellowOff = 9;
+    private const int ledYellowOff = 13;
     private const int ledGreenOn  = 8;
     /// <summary>
     /// ledGreenOff follows the same pattern: 15 &amp; ~8 = 7.

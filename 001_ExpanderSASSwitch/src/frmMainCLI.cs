@@ -588,24 +588,28 @@ namespace ExpanderSASSwitch
 				// The flag blocks a second edit while this one is still talking to the board,
 				// because DoEvents in the calls below can deliver another double-click.
 				this.allowSetSwitchParameters = false;
-				
-				if (expanderOrSwitch == 0)	{					
-					if (expanderSwitchView.EditItemSwitch(expanderSwitchView.SelectedIndices[0])) {
-						SetExpanderSwitchParameters();
-						GetExpanderSwitchStatus();
+				try {
+					if (expanderOrSwitch == 0)	{					
+						if (expanderSwitchView.EditItemSwitch(expanderSwitchView.SelectedIndices[0])) {
+							SetExpanderSwitchParameters();
+							GetExpanderSwitchStatus();
+						}
+					}
+					else {					
+						if (expanderSwitchView.EditItemExpander(expanderSwitchView.SelectedIndices[0])) {
+						
+							// The expander takes both the basic and the advanced parameter sets
+							// before the status is read back to refresh the view.
+							SetExpanderSwitchParameters();
+							SetExpanderSwitchAdvancedParameters();
+							GetExpanderSwitchStatus();
+						}
 					}
 				}
-				else {					
-					if (expanderSwitchView.EditItemExpander(expanderSwitchView.SelectedIndices[0])) {
-					
-						// The expander takes both the basic and the advanced parameter sets before
-						// the status is read back to refresh the view.
-						SetExpanderSwitchParameters();
-						SetExpanderSwitchAdvancedParameters();
-						GetExpanderSwitchStatus();
-					}
+				finally {
+					// Restored even when an edit or a read throws, so editing stays possible.
+					this.allowSetSwitchParameters = true;
 				}
-				this.allowSetSwitchParameters = true;
 			}
 		}
 		#endregion

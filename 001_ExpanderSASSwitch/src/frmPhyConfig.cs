@@ -1444,9 +1444,9 @@ namespace ExpanderSASSwitch
 			}
 			set
 			{
-				// This reads value[0] to value[8], so the array passed in must hold at least nine
-				// bits.
-				for (int i = 0; i < 9; i++)
+				// This reads one bit for each zone in the list, value[0] to value[3] for the 7150
+				// and value[0] to value[8] otherwise, so the array passed in must hold that many.
+				for (int i = 0; i < clbZones.Items.Count; i++)
 				{
 					clbZones.SetItemChecked(i, value[i]);
 				}

@@ -146,10 +146,11 @@ namespace BriviNix.TransPort
 			{
 				if (_ConnectionLimit != value) 
 				{
-					// With no connections the stack is left alone, because Listen builds it again
+					// While not listening the stack is left alone, because Listen builds it again
 					// from _ConnectionLimit. Indexes held by connected ports are not on the stack
-					// and are pushed back by ClientOpenClose whatever the limit is.
-					if (_ConnectionCount > 0) 
+					// and are pushed back by ClientOpenClose whatever the limit is. The stack is
+					// locked so that the listen and port threads do not pop or push meanwhile.
+					if (_Listening) lock (_ConnectionStack.SyncRoot)
 					{
 						if (_ConnectionLimit < value) 
 						{
@@ -469,9 +470,9 @@ namespace BriviNix.TransPort
 
 					if (_TemplateCollection != null) 
 					{
-						// Only slots below the current ConnectionLimit are cleared. RemoveAt also
-						// disconnects any port still in a slot.
-						for(int i=0;i<_ConnectionLimit;i++) 
+						// Every slot, up to the capacity that Count returns, is cleared. RemoveAt
+						// also disconnects any port still in a slot.
+						for(int i=0;i<_TemplateCollection.Count;i++) 
 						{
 							_TemplateCollection.RemoveAt(i);
 						}
@@ -653,7 +654,8 @@ namespace BriviNix.TransPort
 
 			try
 			{
-				_ConnectionStack = new Stack();
+				// Synchronized, as the listen thread pops while the port threads push.
+				_ConnectionStack = Stack.Synchronized(new Stack());
 				// Fills the free-index stack from ConnectionLimit down to 0, so the first Pop
 				// returns 0 and each accepted client takes the lowest free slot. The loop pushes
 				// ConnectionLimit + 1 indexes, e.g. 129 for a limit of 128 (0..128), while
@@ -682,6 +684,11 @@ namespace BriviNix.TransPort
 			}
 			catch (SocketException se)
 			{
+				// A socket that could not bind or listen is closed before the error is reported.
+				if (_ListenSocket != null)
+				{
+					_ListenSocket.Close();
+				}
 				DoWinsockError(se);
 				return false;
 			}
@@ -778,7 +785,7 @@ namespace BriviNix.TransPort
 
 							// The count goes up before ClientAccepted is raised, so handlers of
 							// that event already see the new client in ConnectionCount.
-							_ConnectionCount++;
+							Interlocked.Increment(ref _ConnectionCount);
 							if (ClientAcceptedEvent != null) 
 							{
 								ClientAcceptedEvent(this, new ClientAcceptedEventArgs(port.ServerIndex, (IPEndPoint)clientSocket.RemoteEndPoint, port));
@@ -791,8 +798,9 @@ namespace BriviNix.TransPort
 			{
 				// 10004 is the code the comment names for the interrupted listen. It is skipped so
 				// that stopping the server raises no error. Any other socket error ends the listen
-				// loop and is reported through DoWinsockError.
-				if (se.ErrorCode != 10004)  // WSAEINTR is caused by Interrupting the Listen thread
+				// loop and is reported through DoWinsockError while a handler is attached; without
+				// one it is not thrown, as nothing on this thread could catch it.
+				if (se.ErrorCode != 10004 && WinsockErrorEvent != null)  // WSAEINTR is caused by Interrupting the Listen thread
 				{
 					DoWinsockError(se.ErrorCode);
 				}
@@ -858,7 +866,7 @@ namespace BriviNix.TransPort
 			{
 				_ListenResetEvent.Set();
 			}
-			_ConnectionCount--;
+			Interlocked.Decrement(ref _ConnectionCount);
 
 			if (ClientDisconnectedEvent != null) 
 			{
@@ -883,7 +891,7 @@ namespace BriviNix.TransPort
 		private void DoWinsockError(int errorCode) 
 		{
 			// When no WinsockError handler is attached, the error is thrown on the calling thread
-			// instead. From ListenThread this means the listening thread.
+			// instead. ListenThread calls this only while a handler is attached.
 			if (WinsockErrorEvent != null) 
 			{
 				WinsockErrorEvent(this, new WinsockErrorEventArgs(errorCode));

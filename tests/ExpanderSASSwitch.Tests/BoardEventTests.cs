@@ -40,6 +40,24 @@ namespace ExpanderSASSwitch.Tests
 		}
 
 		[Fact]
+		public void EventFramesAndTerminalTextInOneChunkAreAllHandled()
+		{
+			ProgramDriver.Run(delegate()
+			{
+				using (ScriptedBoard board = ReplyParsingTests.SwitchBoard())
+				using (ProgramDriver program = new ProgramDriver(false))
+				{
+					program.Logon();
+					board.Send("%12 0Z 03%done\n%11 2%");
+					Assert.True(ProgramDriver.PumpUntil(delegate() { return LastEvent(program) == "Switch: Warning Temperature Threshold Reached"; }, 5000), LastEvent(program));
+					ListView events = (ListView)program.Get("lvEvents");
+					Assert.Equal(": Unknown status code: -1", events.Items[events.Items.Count - 2].SubItems[2].Text);
+					Assert.Contains("done", ((TextBox)program.Get("txtCLI")).Text);
+				}
+			});
+		}
+
+		[Fact]
 		public void TemperatureEventsAreLoggedAndRebootLogsOff()
 		{
 			ProgramDriver.Run(delegate()

@@ -320,16 +320,23 @@ namespace ExpanderSASSwitch.Tests
 	}
 
 	/// <summary>
-	/// The board stand-in of stubs/ behind socat, linked as COM1 in the test folder.
+	/// The board stand-in of stubs/ behind socat, linked as COM1 (or the port named) in the test
+	/// folder.
 	/// </summary>
 	public class Board : IDisposable
 	{
 		private Process socat;
+		private string port = "COM1";
 
-		public Board(string arguments)
+		public Board(string arguments) : this("COM1", arguments)
 		{
+		}
+
+		public Board(string port, string arguments)
+		{
+			this.port = port;
 			string exe = Path.Combine(ProgramDriver.Top, "stubs/BoardStandIn/bin/BoardStandIn.exe");
-			Start("PTY,link=COM1,rawer \"EXEC:mono " + exe + " " + arguments + "\"");
+			Start("PTY,link=" + port + ",rawer \"EXEC:mono " + exe + " " + arguments + "\"");
 		}
 
 		protected Board()
@@ -338,7 +345,7 @@ namespace ExpanderSASSwitch.Tests
 
 		protected void Start(string socatArguments)
 		{
-			string link = Path.Combine(ProgramDriver.Folder, "COM1");
+			string link = Path.Combine(ProgramDriver.Folder, port);
 			File.Delete(link);
 			ProcessStartInfo info = new ProcessStartInfo("socat", socatArguments);
 			info.WorkingDirectory = ProgramDriver.Folder;
@@ -357,7 +364,7 @@ namespace ExpanderSASSwitch.Tests
 				socat.Kill();
 				socat.WaitForExit();
 			}
-			File.Delete(Path.Combine(ProgramDriver.Folder, "COM1"));
+			File.Delete(Path.Combine(ProgramDriver.Folder, port));
 		}
 	}
 

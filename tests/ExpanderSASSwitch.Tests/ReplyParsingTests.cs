@@ -12,7 +12,7 @@ namespace ExpanderSASSwitch.Tests
 		private const string SwitchStatus = "%0 7150 01.05 01 5000C500 00000012 0 5000C500 00000013 77 B2 2D 50 5A%";
 		private const string FreePhy = "%0 00 1 0 0 00000000 00000000 8 9 8 9 0 7 1 0 0 0 0 0 0 0 0 00000000 0 0%";
 
-		private static ScriptedBoard SwitchBoard()
+		internal static ScriptedBoard SwitchBoard()
 		{
 			ScriptedBoard board = new ScriptedBoard();
 			board.Reply("GUI 0 1", "%0 0%");

@@ -41,6 +41,7 @@ namespace ExpanderSASSwitch.Tests
 			ProgramDriver.Run(delegate()
 			{
 				using (Board board = new Board("--switch"))
+				using (Board com0 = new Board("COM0", "--switch"))
 				using (ProgramDriver program = new ProgramDriver(false))
 				{
 					program.Expect("frmOptions", delegate(Form dialog)
