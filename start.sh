@@ -5,7 +5,7 @@
 # "./start.sh --expander --product 7154REVC --fw 01.07 --phys 16". Without a desktop
 # (no DISPLAY) the program runs under xvfb-run.
 top=$(cd "$(dirname "$0")" && pwd)
-cd "$top/001_ExpanderSASSwitch/bin/Debug/net48" || exit 1
+cd "$top/ExpanderSASSwitch/bin/Debug/net48" || exit 1
 "$top/stubs/pdfprinter.sh"
 rm -f COM1
 socat PTY,link=COM1,rawer "EXEC:mono $top/stubs/BoardStandIn/bin/BoardStandIn.exe $*" &

@@ -1,7 +1,7 @@
 // BoardStandIn: a simulated stand-in for the SAS switch / expander board.
 //
 // This is not the board's firmware and holds nothing taken from it. It is a small console
-// program that answers the serial protocol the program in 001_ExpanderSASSwitch/src speaks,
+// program that answers the serial protocol the program in ExpanderSASSwitch/src speaks,
 // as read off that program's own code (GUI requests ending in LF, "%...%" replies, "%11 n%" and
 // "%12 phy info%" events, CLI echo). Every reply is computed from a simulated state: device
 // settings, per-PHY settings, a simulated topology of attached devices, error counters and an
