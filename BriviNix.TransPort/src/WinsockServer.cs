@@ -833,8 +833,8 @@ namespace BriviNix.TransPort
 		{
 			// Count returns the capacity, 1024, so every slot is checked whether or not it is in
 			// use. Empty slots are null and are skipped.
-			int tcIndex = _TemplateCollection.Count;
-			for (int i=0; i<tcIndex; i++)
+			int slotCount = _TemplateCollection.Count;
+			for (int i=0; i<slotCount; i++)
 			{
 				WinsockPort port = _TemplateCollection._Ports[i];
 				if (port != null)
