@@ -264,13 +264,13 @@ namespace ExpanderSASSwitch
 		/// </summary>
 		public bool EditItemExpander(int index)
 		{
-			bool expandSwitchData = false;
+			bool changed = false;
 			
 			// Index 0 (the expander's own SAS address row) is rejected here along with anything
 			// past the last row, so that row can never be edited.
 			if (index < ndxSasAddressExpander || index > MAX_INDEXExpander)
 			{
-				return expandSwitchData;
+				return changed;
 			}
 			
 			switch (index)
@@ -287,7 +287,7 @@ namespace ExpanderSASSwitch
 						{
 							_expanderSwitchData.SasAddressLo = fSasAddress.SasAddressLo;
 							_expanderSwitchData.SasAddressHi = fSasAddress.SasAddressHi;
-							expandSwitchData = true;
+							changed = true;
 						}
 					}
 					break;
@@ -299,7 +299,7 @@ namespace ExpanderSASSwitch
 						if (fVendorid.ShowDialog(this) == DialogResult.OK)
 						{
 							_expanderSwitchData.VendorId = fVendorid.VendorId;
-							expandSwitchData = true;
+							changed = true;
 						}
 					}
 					break;
@@ -311,7 +311,7 @@ namespace ExpanderSASSwitch
 					if (fProductid.ShowDialog(this) == DialogResult.OK)
 					{
 						_expanderSwitchData.ProductId = fProductid.ProductId;
-						expandSwitchData = true;
+						changed = true;
 					}
 					}
 					break;
@@ -323,7 +323,7 @@ namespace ExpanderSASSwitch
                         if (fProductRev.ShowDialog(this) == DialogResult.OK)
                         {
                             _expanderSwitchData.ProductRev = fProductRev.ProductRev;
-                            expandSwitchData = true;
+                            changed = true;
                         }
                     }
                     break;
@@ -344,7 +344,7 @@ namespace ExpanderSASSwitch
                             else
                             {
                                 _expanderSwitchData.MaxRouteIndexes = fMaxRouteIndexes.MaxRouteIndexes;
-                                expandSwitchData = true;
+                                changed = true;
                             }
                         } 
                     }
@@ -357,12 +357,12 @@ namespace ExpanderSASSwitch
                         if (fSSPVirtualPhy.ShowDialog(this) == DialogResult.OK)
                         {
                              _expanderSwitchData.SspVirtualPhyEnabled = fSSPVirtualPhy.IsSSPVirtualPhy;
-                             expandSwitchData = true;                          
+                             changed = true;                          
                         }
                     }
                     break;
                 }
-			return expandSwitchData;
+			return changed;
 		}
 		
 		/// <summary>

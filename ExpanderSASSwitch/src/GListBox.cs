@@ -69,15 +69,15 @@ namespace ExpanderSASSwitch
     /// </summary>
     public class GListBoxItem
     {
-        public GListBoxItem(string text, int index, int tag):this(text,index)
+        public GListBoxItem(string text, int imageIndex, int tag):this(text,imageIndex)
                {
                 this._Tag = tag;
                }
         int _Tag =-1;
-        public GListBoxItem(string text, int index)
+        public GListBoxItem(string text, int imageIndex)
         {
             _Text = text;
-            _ImageIndex = index;
+            _ImageIndex = imageIndex;
         }
         public GListBoxItem(string text)
             : this(text, -1)

@@ -387,7 +387,7 @@ namespace ExpanderSASSwitch
 			// 
 			this.mnuFileEEprom.Index = 4;
 			this.mnuFileEEprom.Text = "Save to &EEPROM";
-			this.mnuFileEEprom.Click += new System.EventHandler(this.mnuSavetoEEPROM_Click);
+			this.mnuFileEEprom.Click += new System.EventHandler(this.mnuSaveToEEPROM_Click);
 			// 
 			// mnuFileClrEEprom
 			// 

@@ -253,11 +253,11 @@ namespace ExpanderSASSwitch
             else if (tabControl.SelectedTab == pageStatistics)
             {
                 if (tabControl1.SelectedTab == this.phyStatTabPage)
-                    this.GetPhyStatistics(phySelected1);
+                    this.GetPhyStatistics(statisticsPhySelected);
                 else if (tabControl1.SelectedTab == this.linkStatTabPage)
-                    this.GetLinkStatistics(phySelected1);
+                    this.GetLinkStatistics(statisticsPhySelected);
                 else if (tabControl1.SelectedTab == this.pcmStatTabPage)
-                    this.GetPCMStatistics(phySelected1);
+                    this.GetPCMStatistics(statisticsPhySelected);
             }
             else if (tabControl.SelectedTab == pagePhyDisplay)
                 GetPhyDisplay();
@@ -329,7 +329,7 @@ namespace ExpanderSASSwitch
                 dialog.Text = "Loopback BIST pattern";
 				dialog.PhyCount = this.expanderSwitchData.PhysicalPhyCount;
                 if (dialog.ShowDialog() == DialogResult.OK)
-                    StartBistLoobackTest(dialog.PhyNum, dialog.BistPattern, dialog.BistPhyRate, dialog.UserPattern, dialog.IsKDword1, dialog.IsKDword2, dialog.IsKDword3, dialog.IsKDword4);
+                    StartBistLoopbackTest(dialog.PhyNum, dialog.BistPattern, dialog.BistPhyRate, dialog.UserPattern, dialog.IsKDword1, dialog.IsKDword2, dialog.IsKDword3, dialog.IsKDword4);
             }
         }
 
@@ -425,9 +425,9 @@ namespace ExpanderSASSwitch
             //  process phy events (link error)
             if (phyEvents.Count > 0)
             {
-                int phySelected = (int)phyEvents[0];
+                int phyNum = (int)phyEvents[0];
                 phyEvents.RemoveAt(0);
-                GetPhyStatus(phySelected);
+                GetPhyStatus(phyNum);
             }
             timerEventDecoupling.Enabled = (phyEvents.Count > 0) && expanderSwitchOn;
             // Any handled event brings the Event Log tab to the front while the switch is on.
@@ -856,7 +856,7 @@ namespace ExpanderSASSwitch
                 // Entering Statistics always resets the inner tab to PHY statistics; the inner
                 // tab's change handler may then load those statistics a second time.
                 this.tabControl1.SelectedTab = this.phyStatTabPage;
-                GetPhyStatistics(phySelected1);
+                GetPhyStatistics(statisticsPhySelected);
             }
             else if (tabControl.SelectedTab == pageCLI && expanderSwitchOn)
             {
@@ -872,17 +872,17 @@ namespace ExpanderSASSwitch
             if (selectedPage == phyStatTabPage)
             {
                 tvPhyStatistics.Focus();
-                GetPhyStatistics(phySelected1);
+                GetPhyStatistics(statisticsPhySelected);
             }
             else if (selectedPage == linkStatTabPage)
             {
                 tvPhyStatistics.Focus();
-                GetLinkStatistics(phySelected1);
+                GetLinkStatistics(statisticsPhySelected);
             }
             else if (selectedPage == pcmStatTabPage)
             {
                 tvPhyStatistics.Focus();
-                GetPCMStatistics(phySelected1);
+                GetPCMStatistics(statisticsPhySelected);
             }
 
         }

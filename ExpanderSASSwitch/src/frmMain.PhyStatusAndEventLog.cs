@@ -745,14 +745,14 @@ namespace ExpanderSASSwitch
 			// -1 marks the root device, which is not reached through a PHY.
 			Device devSw = new Device(-1, expanderSwitchData.SasAddressString, string.Empty, TopologyDeviceType.SasSwitch);
 
-			int phyCount;
-			for(phyCount = 0; phyCount < expanderSwitchData.PhysicalPhyCount; phyCount++)
+			int phyNum;
+			for(phyNum = 0; phyNum < expanderSwitchData.PhysicalPhyCount; phyNum++)
 			{
 				try
 				{
 					Thread.Sleep(100);
 					Application.DoEvents();
-					PhyData phyData = GetPhyStatus(phyCount);
+					PhyData phyData = GetPhyStatus(phyNum);
 					if(phyData == null)
 					{
 						// error reading phy info

@@ -153,7 +153,7 @@ namespace ExpanderSASSwitch
 		}
 
 		/// <summary>
-		/// This and ConfigureStatiticsPhysicalPhyCount both write the shared phyCount field.
+		/// This and ConfigureStatisticsPhysicalPhyCount both write the shared phyCount field.
 		/// Whichever runs last decides the count the rest of the form sees.
 		/// </summary>
 		private void ConfigurePhysicalPhyCount(int count)
@@ -166,7 +166,7 @@ namespace ExpanderSASSwitch
 		}
 
 
-		private void ConfigureStatiticsPhysicalPhyCount(int count)
+		private void ConfigureStatisticsPhysicalPhyCount(int count)
 		{
 			this.phyCount = count;
 
@@ -568,7 +568,7 @@ namespace ExpanderSASSwitch
 		
 		#region Event Handler for EEPROM menu
 
-		private void mnuSavetoEEPROM_Click(object sender, System.EventArgs e)
+		private void mnuSaveToEEPROM_Click(object sender, System.EventArgs e)
 		{
 			ExpanderSaveToEEPROM();
 		}

@@ -129,12 +129,12 @@ namespace ExpanderSASSwitch
         #region Setting & Getting Phy Statistics
 
         /// <summary>
-        /// Stores the port in phySelected1 so that the OK and Cancel buttons later act on the same
+        /// Stores the port in statisticsPhySelected so that the OK and Cancel buttons later act on the same
         /// port. The tree node index is taken to be the port number.
         /// </summary>
         void SelectPhyStatistics(int phy)
         {
-            phySelected1 = phy;
+            statisticsPhySelected = phy;
 
             // Only the visible tab is refreshed, so each port selection costs one serial round
             // trip. Switching tabs does not re-read here.
@@ -228,10 +228,10 @@ namespace ExpanderSASSwitch
 
         /// <summary>
         /// Sends "GUI B" to choose what the two link counters count. primMatchType picks the last
-        /// field: 0 sends cbxSelect as 8 hex digits (a primitive index), 1 sends
+        /// field: 0 sends primitiveIndex as 8 hex digits, 1 sends
         /// txtMaxConnTime.Text as typed, and 2 sends eight zeros.
         /// </summary>
-        private void SetLinkStatistics(int phyNum, int cbxSelect, int primMatchType)
+        private void SetLinkStatistics(int phyNum, int primitiveIndex, int primMatchType)
         {
             string strReq = "";
 
@@ -256,7 +256,7 @@ namespace ExpanderSASSwitch
                     strReq = "GUI B " + phyNum.ToString("X2") + "  "
                         + cbxCounter1Src.SelectedIndex.ToString("X1") + " "
                         + cbxCounter2Src.SelectedIndex.ToString("X1") + " "
-                        + cbxSelect.ToString("X8");
+                        + primitiveIndex.ToString("X8");
                 }
                 else if (primMatchType == 1)
                 {
@@ -285,10 +285,10 @@ namespace ExpanderSASSwitch
 
                         // Any reply with tokens counts as accepted, and the counters are re-read
                         // so the display shows what the device now holds. The re-read uses
-                        // phySelected1, not phyNum.
+                        // statisticsPhySelected, not phyNum.
                         if (mc.Count > 0)
                         {
-                            GetLinkStatistics(phySelected1);
+                            GetLinkStatistics(statisticsPhySelected);
                         }
                         else
                         {
@@ -761,7 +761,7 @@ namespace ExpanderSASSwitch
         /// </summary>
         void SelectSettingPhyStatistics()
         {
-            int selectedPhyIndex = phySelected1;
+            int selectedPhyIndex = statisticsPhySelected;
 
             if (tabControl1.SelectedTab == linkStatTabPage)
             {
@@ -820,7 +820,7 @@ namespace ExpanderSASSwitch
         /// </summary>
         void SelectGettingPhyStatistics()
         {
-            int selectedPhyIndex = phySelected1;
+            int selectedPhyIndex = statisticsPhySelected;
 
             if (tabControl1.SelectedTab == linkStatTabPage)
             {

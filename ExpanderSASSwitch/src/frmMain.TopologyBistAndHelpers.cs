@@ -157,18 +157,17 @@ namespace ExpanderSASSwitch
 							}
 							else
 							{
-								frmBistResult m_frmBistResult = new frmBistResult();
+								frmBistResult resultDialog = new frmBistResult();
 
 								// A second field of 1 means FAIL and anything else means PASS.
 								// This branch needs at least three fields.
 								if(Convert.ToInt32(m[1].Value) == 1)
-									m_frmBistResult.BistResult = "FAIL";
+									resultDialog.BistResult = "FAIL";
 								else
-									m_frmBistResult.BistResult = "PASS";
+									resultDialog.BistResult = "PASS";
 								// The error count is hex, so "1A" gives 26.
-								m_frmBistResult.BistErrorCount = Convert.ToUInt32(m[2].Value, 16);
-								DialogResult frmBISTResult = m_frmBistResult.ShowDialog();
-								if(frmBISTResult == DialogResult.OK)
+								resultDialog.BistErrorCount = Convert.ToUInt32(m[2].Value, 16);
+								if(resultDialog.ShowDialog() == DialogResult.OK)
 								{
 									try
 									{
@@ -229,10 +228,9 @@ namespace ExpanderSASSwitch
 							}
 							else
 							{
-								frmBistTransmit m_frmBistTransmit = new frmBistTransmit();
+								frmBistTransmit transmitDialog = new frmBistTransmit();
 
-								DialogResult frmBISTResult = m_frmBistTransmit.ShowDialog();
-								if(frmBISTResult == DialogResult.OK)
+								if(transmitDialog.ShowDialog() == DialogResult.OK)
 								{
 									try
 									{
@@ -310,7 +308,7 @@ namespace ExpanderSASSwitch
 		}
 
 		// Send BIST Loopback and Receive request to product
-		private void StartBistLoobackTest(int phyNum, BistPatterns bistPattern, BistPhyRates bistPhyRate, 
+		private void StartBistLoopbackTest(int phyNum, BistPatterns bistPattern, BistPhyRates bistPhyRate, 
 			string usrPattern, bool usrKDType1, bool usrKDType2, bool usrKDType3, bool usrKDType4)
 		{
 			// Only the low 8 bits are kept, so the number always fits the two hex digits of the
@@ -567,7 +565,7 @@ namespace ExpanderSASSwitch
 				// before the views are configured and the topology is read.
 				expanderSwitchPhyOptions = new int[expanderSwitchData.PhysicalPhyCount];
 				ConfigurePhysicalPhyCount(expanderSwitchData.PhysicalPhyCount);
-				ConfigureStatiticsPhysicalPhyCount(expanderSwitchData.PhysicalPhyCount);
+				ConfigureStatisticsPhysicalPhyCount(expanderSwitchData.PhysicalPhyCount);
 				GetTopology();
 			}
 		}

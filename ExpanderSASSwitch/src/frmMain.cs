@@ -340,7 +340,7 @@ public partial class frmMain : System.Windows.Forms.Form
     /// be mistaken for a real phy.
     /// </summary>
     private int phySelected = -1;
-    private int phySelected1 = 0;
+    private int statisticsPhySelected = 0;
     private int phyCount = 0;
     private Options options = null;
     private OptionsExp optionsexp = null;

@@ -133,11 +133,11 @@ namespace ExpanderSASSwitch
 				cliEnabled			= false;
 				
 				string			data	= string.Empty;
-				string			url		= "GUI 11";
+				string			request		= "GUI 11";
 				
 				// Clearing the EEPROM gets a longer timeout, 10 seconds against 3 for status,
 				// since the board may take longer to answer.
-				int				code	= comPort.SendAndWait(10000, url + "\n", @"%[^%]*%");
+				int				code	= comPort.SendAndWait(10000, request + "\n", @"%[^%]*%");
 				if (code >= 0) {
 					data = comPort.WaitForLastMatch.ToString();					
 					if (data != string.Empty) {						
@@ -184,9 +184,9 @@ namespace ExpanderSASSwitch
 				cliEnabled			= false;
 				
 				string			data	= string.Empty;
-				string			url		= "GUI 10";
+				string			request		= "GUI 10";
 				
-				int				code	= comPort.SendAndWait(10000, url + "\n", @"%[^%]*%");
+				int				code	= comPort.SendAndWait(10000, request + "\n", @"%[^%]*%");
 				if (code >= 0) {
 					data = comPort.WaitForLastMatch.ToString();					
 					if (data != string.Empty) {						
@@ -233,9 +233,9 @@ namespace ExpanderSASSwitch
 				cliEnabled			= false;
 				
 				string			data	= string.Empty;
-				string			url		= "GUI 1\n";
+				string			request		= "GUI 1\n";
 				
-				int				code	= comPort.SendAndWait(3000, url, @"%[^%]*%");
+				int				code	= comPort.SendAndWait(3000, request, @"%[^%]*%");
 				if (code >= 0) {
 					data = comPort.WaitForLastMatch.ToString();
 					
@@ -400,19 +400,19 @@ namespace ExpanderSASSwitch
 			ExpanderData	expanderData	= null;
 			// The high and low parts are passed in swapped order compared with this method's
 			// parameters.
-			string			url				= SasAddressToString(sasAddressHi, sasAddressLo);
+			string			request				= SasAddressToString(sasAddressHi, sasAddressLo);
 
-			sbStatus.Text					= " Getting Remote Expander Status - " + url;
+			sbStatus.Text					= " Getting Remote Expander Status - " + request;
 
 			try {
 				string			data	= string.Empty;
-				url		= "GUI 6 " + url;
+				request		= "GUI 6 " + request;
 				
 				comPort.Open		= true;
 				cliEnabled			= false;
 
 				// The remote query may pass through other expanders, so it waits 6 seconds.
-				int				code	= comPort.SendAndWait(6000, url + "\n", @"%[^%]*%");
+				int				code	= comPort.SendAndWait(6000, request + "\n", @"%[^%]*%");
 				if (code >= 0) {
 					data = comPort.WaitForLastMatch.ToString();
 					

@@ -42,7 +42,7 @@ namespace ExpanderSASSwitch
 		private System.Windows.Forms.CheckBox chkSataDeEmphasisEnabled;
 		private System.Windows.Forms.CheckBox chkSasDeEmphasisEnabled;
 		private System.Windows.Forms.ComboBox cbxSataPreEmphasis;
-		private System.Windows.Forms.Label label1SATAPreEmp;
+		private System.Windows.Forms.Label labelSATAPreEmp;
 		private System.Windows.Forms.ComboBox cbxSasPreEmphasis;
 		private System.Windows.Forms.Label labelSASPreEmp;
 		private System.ComponentModel.Container components = null;
@@ -102,7 +102,7 @@ namespace ExpanderSASSwitch
 			this.labelSATADriveLevel = new System.Windows.Forms.Label();
 			this.cbxSataDriveLevel1 = new System.Windows.Forms.ComboBox();
 			this.chkSataDeEmphasisEnabled = new System.Windows.Forms.CheckBox();
-			this.label1SATAPreEmp = new System.Windows.Forms.Label();
+			this.labelSATAPreEmp = new System.Windows.Forms.Label();
 			this.cbxSataPreEmphasis = new System.Windows.Forms.ComboBox();
 			this.labelSASDriveLevel = new System.Windows.Forms.Label();
 			this.cbxSasDriveLevel1 = new System.Windows.Forms.ComboBox();
@@ -161,7 +161,7 @@ namespace ExpanderSASSwitch
 			// 
 			this.labelEqualizationLvl.AutoSize = true;
 			this.labelEqualizationLvl.Location = new System.Drawing.Point(16, 40);
-			this.labelEqualizationLvl.Name = "label1EqualizationLvl";
+			this.labelEqualizationLvl.Name = "labelEqualizationLvl";
 			this.labelEqualizationLvl.Size = new System.Drawing.Size(99, 16);
 			this.labelEqualizationLvl.TabIndex = 86;
 			this.labelEqualizationLvl.Text = "Equalization Level:";
@@ -207,14 +207,14 @@ namespace ExpanderSASSwitch
 			this.chkSataDeEmphasisEnabled.Text = "SATA De-Emphasis Enabled";
 			this.chkSataDeEmphasisEnabled.TextAlign = System.Drawing.ContentAlignment.TopLeft;
 			// 
-			// label1SATAPreEmp
+			// labelSATAPreEmp
 			// 
-			this.label1SATAPreEmp.AutoSize = true;
-			this.label1SATAPreEmp.Location = new System.Drawing.Point(16, 112);
-			this.label1SATAPreEmp.Name = "label1SATAPreEmp";
-			this.label1SATAPreEmp.Size = new System.Drawing.Size(111, 16);
-			this.label1SATAPreEmp.TabIndex = 81;
-			this.label1SATAPreEmp.Text = "SATA Pre-Emphasis:";
+			this.labelSATAPreEmp.AutoSize = true;
+			this.labelSATAPreEmp.Location = new System.Drawing.Point(16, 112);
+			this.labelSATAPreEmp.Name = "labelSATAPreEmp";
+			this.labelSATAPreEmp.Size = new System.Drawing.Size(111, 16);
+			this.labelSATAPreEmp.TabIndex = 81;
+			this.labelSATAPreEmp.Text = "SATA Pre-Emphasis:";
 			// 
 			// cbxSataPreEmphasis
 			// 
@@ -291,7 +291,7 @@ namespace ExpanderSASSwitch
 			this.Controls.Add(this.labelSATADriveLevel);
 			this.Controls.Add(this.cbxSataDriveLevel1);
 			this.Controls.Add(this.chkSataDeEmphasisEnabled);
-			this.Controls.Add(this.label1SATAPreEmp);
+			this.Controls.Add(this.labelSATAPreEmp);
 			this.Controls.Add(this.cbxSataPreEmphasis);
 			this.Controls.Add(this.labelSASDriveLevel);
 			this.Controls.Add(this.cbxSasDriveLevel1);
