@@ -353,19 +353,19 @@ namespace ExpanderSASSwitch
                             cbxCounter1Src.SelectedIndex = Convert.ToInt32(mc[3].Value, 16);
                             cbxCounter2Src.SelectedIndex = Convert.ToInt32(mc[4].Value, 16);
 
-                            // When counter 1 uses the ledAllOn source, token [5] is the connection
-                            // time rather than a primitive.
-                            if (cbxCounter1Src.SelectedIndex == ledAllOn)
+                            // When counter 1 uses the Max Connection Time source, token [5] is the
+                            // connection time rather than a primitive.
+                            if (cbxCounter1Src.SelectedIndex == counterSourceMaxConnectionTime)
                             {
                                 txtMaxConnTime.Enabled = true;
                                 txtMaxConnTime.Text = Convert.ToInt32(mc[5].Value, 16).ToString("X8");
                             }
 
-                            // When either counter uses the ledRedOff source, token [5] is a
+                            // When either counter uses the Primitive Match source, token [5] is a
                             // primitive index. The else-if chain finds its group by testing the
                             // group start indices in ascending order. Reordering the tests or the
                             // constants would place primitives in the wrong group.
-                            if (cbxCounter1Src.SelectedIndex == ledRedOff || cbxCounter2Src.SelectedIndex == ledRedOff)
+                            if (cbxCounter1Src.SelectedIndex == counterSourcePrimitiveMatch || cbxCounter2Src.SelectedIndex == counterSourcePrimitiveMatch)
                             {
                                 if (Convert.ToInt32(mc[5].Value, 16) < ALIGN_INDEX)
                                 {

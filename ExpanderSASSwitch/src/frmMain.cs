@@ -480,6 +480,11 @@ public partial class frmMain : System.Windows.Forms.Form
     private const int ledAllOn  = 15;
     private const int ledAllOff = 0;
 
+    // statistics counter source indexes (cbxCounter1Src and cbxCounter2Src)...
+
+    private const int counterSourcePrimitiveMatch    = 14;
+    private const int counterSourceMaxConnectionTime = 15;
+
     private string _fwVersion;
 
     #endregion

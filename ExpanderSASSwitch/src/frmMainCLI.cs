@@ -297,11 +297,7 @@ namespace ExpanderSASSwitch
 								optionsexp.ExpSasAddr0 = mc[6].ToString();
 								optionsexp.ExpSasAddr1 = mc[7].ToString();
 								optionsexp.SSPEnabled = Convert.ToUInt32(mc[8].ToString(), 16);
-								// The route-index field is read from the response at position
-								// ledRedOff, the same field used as a combo box index for the
-								// statistics counter source, so changing that field's value moves
-								// this read as well.
-								optionsexp.RouteIndexes = Convert.ToUInt32(mc[ledRedOff].ToString(), 16);
+								optionsexp.RouteIndexes = Convert.ToUInt32(mc[14].ToString(), 16);
 
 								// Each quote-stripping loop removes every single quote, not just
 								// the outer pair, so a value such as 'AB' becomes AB.
@@ -631,9 +627,9 @@ namespace ExpanderSASSwitch
 		
 		#region				Statistics
 		private void Counter1SourceSelectedIndex_Change(object sender, System.EventArgs e) {
-			// The counter source indexes are compared with ledRedOff and ledAllOn; the primitive
-			// filter boxes are enabled only when either counter selects the ledRedOff source.
-			if (cbxCounter1Src.SelectedIndex == ledRedOff) {
+			// The primitive filter boxes are enabled only when either counter selects the Primitive
+			// Match source.
+			if (cbxCounter1Src.SelectedIndex == counterSourcePrimitiveMatch) {
 				txtMaxConnTime.Enabled = false;
 
 				chkIsAlignPrim.Enabled = true;
@@ -651,7 +647,7 @@ namespace ExpanderSASSwitch
 				chkIsAipPrim.Checked = true;
 				cbxSelectPrim.Enabled = true;
 			}
-			else if (cbxCounter1Src.SelectedIndex == ledAllOn) {
+			else if (cbxCounter1Src.SelectedIndex == counterSourceMaxConnectionTime) {
 				txtMaxConnTime.Enabled = true;
 
 				chkIsAlignPrim.Enabled = false;
@@ -670,8 +666,8 @@ namespace ExpanderSASSwitch
 			else {
 				txtMaxConnTime.Enabled = false;
 				// Counter 2 may still need the primitive filters, so they stay enabled when it
-				// selects the ledRedOff source.
-				if (cbxCounter2Src.SelectedIndex != ledRedOff) {
+				// selects the Primitive Match source.
+				if (cbxCounter2Src.SelectedIndex != counterSourcePrimitiveMatch) {
 					chkIsAlignPrim.Enabled = false;
 					chkIsAipPrim.Enabled = false;
 					chkIsBrdcstPrim.Enabled = false;
@@ -703,7 +699,7 @@ namespace ExpanderSASSwitch
 		}	
 		
 		private void Counter2SourceSelectedIndex_Change(object sender, System.EventArgs e) {
-			if (cbxCounter2Src.SelectedIndex == ledRedOff) {
+			if (cbxCounter2Src.SelectedIndex == counterSourcePrimitiveMatch) {
 				txtMaxConnTime.Enabled = false;
 				
 				chkIsAlignPrim.Enabled = true;
@@ -720,14 +716,14 @@ namespace ExpanderSASSwitch
 				cbxSelectPrim.Enabled = false;
 			}
 			else  {
-				// The maximum connection time box follows counter 1, since only its ledAllOn
-				// source uses it.
-				if (cbxCounter1Src.SelectedIndex != ledAllOn)
+				// The maximum connection time box follows counter 1, since only its Max Connection
+				// Time source uses it.
+				if (cbxCounter1Src.SelectedIndex != counterSourceMaxConnectionTime)
 					txtMaxConnTime.Enabled = false;
 				else 
 					txtMaxConnTime.Enabled = true;
 
-				if (cbxCounter1Src.SelectedIndex != ledRedOff) {
+				if (cbxCounter1Src.SelectedIndex != counterSourcePrimitiveMatch) {
 					chkIsAlignPrim.Enabled = false;
 					chkIsAipPrim.Enabled = false;
 					chkIsBrdcstPrim.Enabled = false;
