@@ -371,16 +371,16 @@ namespace ExpanderSASSwitch
                     // Subcode 1 forces a logoff. Subcodes 2 and 3 set the thermal flags. Every
                     // subcode, apart from logoff, starts the decoupling timer so the refresh runs
                     // later from the timer, not inside WndProc.
-                    if (eventData == 0x0001)
+                    if (eventData == SWITCH_STATUS_EVENT_REBOOT)
                         // logoff
                         mnuFileLogoff_Click(null, null);
-                    else if (eventData == 0x0002)
+                    else if (eventData == SWITCH_STATUS_EVENT_WARNING_TEMP)
                     {
                         // thermal alert event
                         this.warningTempEvent = true;
                         timerEventDecoupling.Enabled = true;
                     }
-                    else if (eventData == 0x0003)
+                    else if (eventData == SWITCH_STATUS_EVENT_FAILURE_TEMP)
                     {
                         // thermal failure event
                         this.failureTempEvent = true;

@@ -548,17 +548,17 @@ namespace ExpanderSASSwitch
 			lvi.SubItems.Add("Switch");
 			switch(statusCode)
 			{
-				case(1):
+				case(SWITCH_STATUS_EVENT_REBOOT):
 				{
 					lvi.SubItems.Add("Expander Reboot");
 					break;
 				}
-				case(2):
+				case(SWITCH_STATUS_EVENT_WARNING_TEMP):
 				{
 					lvi.SubItems.Add("Warning Temperature Threshold Reached");
 					break;
 				}
-				case(3):
+				case(SWITCH_STATUS_EVENT_FAILURE_TEMP):
 				{
 					lvi.SubItems.Add("Failure Temperature Threshold Reached");
 					break;
