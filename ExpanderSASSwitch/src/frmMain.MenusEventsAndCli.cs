@@ -765,7 +765,7 @@ namespace ExpanderSASSwitch
             {
                 PictureBox pb = pbPhys[i];
                 // Image 0 in imagesLED is the cleared LED state for every PHY.
-                pb.Image = imagesLED.Images[0];
+                pb.Image = imagesLED.Images[ledAllOff];
                 pb.BorderStyle = System.Windows.Forms.BorderStyle.None;
             }
             Application.DoEvents();

@@ -224,17 +224,17 @@ namespace ExpanderSASSwitch
 							// LED image index is a bit set. 8 means a device is attached, 2 adds
 							// 3.0 Gbps, and 1 adds any error count above zero. For example, an
 							// attached 3.0 Gbps PHY with errors gives 8|2|1 = 11.
-							int ledVal = 0;
-							if(phyView.PhyData.AttachedDeviceType != 0)
+							int ledVal = ledAllOff;
+							if(phyView.PhyData.AttachedDeviceType != AttachedDeviceType.NoDeviceAttached)
 							{
-								ledVal = 8;
+								ledVal = ledGreenOn;
 								if(phyView.PhyData.NegotiatedPhysicalLinkRate == LinkRate.Rate_3_0GBPS)
-									ledVal |= 2;
+									ledVal |= ledYellowOn;
 								if(phyView.PhyData.DisparityErrorCount > 0 ||
 									phyView.PhyData.LossOfDwordSyncCount > 0 ||
 									phyView.PhyData.InvalidDwordCount > 0 ||
 									phyView.PhyData.PhyResetProblemCount > 0)
-									ledVal |= 1;
+									ledVal |= ledRedOn;
 							}
 							pb.Image = imagesLED.Images[ledVal];
 
@@ -790,7 +790,7 @@ namespace ExpanderSASSwitch
 			else
 				rootNode = tvTopology.Nodes.Add(@"Selrovo SAS Expander - " + expanderSwitchData.SasAddressString);
 	
-			rootNode.ImageIndex = 0;
+			rootNode.ImageIndex = ndxSasSwitch;
 			rootNode.SelectedImageIndex = rootNode.ImageIndex;
 	
 			for(int count = 0; count < devSw.DeviceCount; count++)
@@ -804,38 +804,38 @@ namespace ExpanderSASSwitch
 				{
 					case(TopologyDeviceType.SataDrive):
 					{
-						node.ImageIndex = 3;
+						node.ImageIndex = ndxDrive;
 						node.Text += @": SATA Device - " + device.SasAddressString + @" - " + device.NegotiatedPhysicalLinkRateString;
 						break;
 					}
 
 					case(TopologyDeviceType.SasHba):
 					{
-						node.ImageIndex = 1;
+						node.ImageIndex = ndxHba;
 						node.Text += @": SAS Initiator - " + device.SasAddressString + @" - " + device.NegotiatedPhysicalLinkRateString;
 						break;
 					}
 					case(TopologyDeviceType.SasDrive):
 					{
-						node.ImageIndex = 3;
+						node.ImageIndex = ndxDrive;
 						node.Text += @": SAS Target - " + device.SasAddressString + @" - " + device.NegotiatedPhysicalLinkRateString;
 						break;
 					}
 					case(TopologyDeviceType.EdgeExpander):
 					{
-						node.ImageIndex = 2;
+						node.ImageIndex = ndxExpander;
 						node.Text += @": Edge Expander - " + device.SasAddressString + @" - " + device.NegotiatedPhysicalLinkRateString;
 						break;
 					}
 					case(TopologyDeviceType.FanoutExpander):
 					{
-						node.ImageIndex = 2;
+						node.ImageIndex = ndxExpander;
 						node.Text += @": Fanout Expander - " + device.SasAddressString + @" - " + device.NegotiatedPhysicalLinkRateString;
 						break;
 					}
 					default:
 					{
-						node.ImageIndex = 4;
+						node.ImageIndex = ndxNoDevice;
 						node.Text += @": Unknown End Device";
 						break;
 					}

@@ -27,28 +27,28 @@ namespace ExpanderSASSwitch
 				{
 					case TopologyDeviceType.SataDrive:
 					{
-						curNode.ImageIndex = 3;
+						curNode.ImageIndex = ndxDrive;
 						curNode.Text += ": SATA Device - " + curDevice.SasAddressString + " - " + curDevice.NegotiatedPhysicalLinkRateString;
 					}
 					break;
 
 					case TopologyDeviceType.SasHba:
 					{
-						curNode.ImageIndex = 1;
+						curNode.ImageIndex = ndxHba;
 						curNode.Text += ": SAS Initiator - " + curDevice.SasAddressString + " - " + curDevice.NegotiatedPhysicalLinkRateString;
 					}
 					break;
 
 					case TopologyDeviceType.SasDrive:
 					{
-						curNode.ImageIndex = 3;
+						curNode.ImageIndex = ndxDrive;
 						curNode.Text += ": SAS Target - " + curDevice.SasAddressString + " - " + curDevice.NegotiatedPhysicalLinkRateString;
 					}
 					break;
 
 					case TopologyDeviceType.EdgeExpander:
 					{
-						curNode.ImageIndex = 2;
+						curNode.ImageIndex = ndxExpander;
 						curNode.Text += ": Edge Expander - " + curDevice.SasAddressString + " - " + curDevice.NegotiatedPhysicalLinkRateString;
 						// Expanders recurse so their attached devices nest under their node.
 						// Recursion ends at end devices.
@@ -58,7 +58,7 @@ namespace ExpanderSASSwitch
 
 					case TopologyDeviceType.FanoutExpander:
 					{
-						curNode.ImageIndex = 2;
+						curNode.ImageIndex = ndxExpander;
 						curNode.Text += ": Fanout Expander - " + curDevice.SasAddressString + " - " + curDevice.NegotiatedPhysicalLinkRateString;
 						RecursiveDisplay(curNode, curDevice);					// recursively draw expanders connected to this
 					}
@@ -66,7 +66,7 @@ namespace ExpanderSASSwitch
 
 					default:
 					{
-						curNode.ImageIndex = 4;
+						curNode.ImageIndex = ndxNoDevice;
 						curNode.Text += ": Unknown End Device";
 					}
 					break;
