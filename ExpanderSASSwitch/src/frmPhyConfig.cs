@@ -1520,23 +1520,23 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSasDriveLevel1.SelectedIndex)
 				{
 					case 0:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154DriveLevel1;
 					case 2:
-						return 9;
+						return Configuration1RegisterData.value21548DriveLevel1;
 					case 3:
-						return 1;
+						return Configuration1RegisterData.value7154DriveLevel2;
 					case 4:
-						return 10;
+						return Configuration1RegisterData.value21548DriveLevel2;
 					case 5:
-						return 2;
+						return Configuration1RegisterData.value7154DriveLevel3;
 					case 6:
-						return 11;
+						return Configuration1RegisterData.value21548DriveLevel3;
 					case 7:
-						return 3;
+						return Configuration1RegisterData.value7154DriveLevel4;
 					default:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 				}
 			}
 
@@ -1547,28 +1547,28 @@ namespace ExpanderSASSwitch
 				// selects index 2. Any other value selects index 0, which reads back as 8.
 				switch (value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154DriveLevel1:
 						this.cbxSasDriveLevel1.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154DriveLevel2:
 						this.cbxSasDriveLevel1.SelectedIndex = 3;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154DriveLevel3:
 						this.cbxSasDriveLevel1.SelectedIndex = 5;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154DriveLevel4:
 						this.cbxSasDriveLevel1.SelectedIndex = 7;
 						break;
-					case 8:
+					case Configuration1RegisterData.value7154DriveLevelMin:
 						this.cbxSasDriveLevel1.SelectedIndex = 0;
 						break;
-					case 9:
+					case Configuration1RegisterData.value21548DriveLevel1:
 						this.cbxSasDriveLevel1.SelectedIndex = 2;
 						break;
-					case 10:
+					case Configuration1RegisterData.value21548DriveLevel2:
 						this.cbxSasDriveLevel1.SelectedIndex = 4;
 						break;
-					case 11:
+					case Configuration1RegisterData.value21548DriveLevel3:
 						this.cbxSasDriveLevel1.SelectedIndex = 6;
 						break;
 					default:
@@ -1587,31 +1587,31 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSasDriveLevel1.SelectedIndex)
 				{
 					case 0:
-						return 16;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp4;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum;
 					case 2:
-						return 22;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_75;
 					case 3:
-						return 6;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2;
 					case 4:
-						return 18;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_5;
 					case 5:
-						return 1;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum;
 					case 6:
-						return 2;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp11;
 					case 7:
-						return 20;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_25;
 					case 8:
-						return 7;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp9;
 					case 9:
-						return 4;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp10;
 					case 10:
-						return 3;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp3;
 					case 11:
-						return 5;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp1;
 					default:
-						return 5;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp1;
 				}
 			}
 			set
@@ -1620,40 +1620,40 @@ namespace ExpanderSASSwitch
 				// which reads back as 5, so the fallback is stable across a round trip.
 				switch (value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum:
 						this.cbxSasDriveLevel1.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum:
 						this.cbxSasDriveLevel1.SelectedIndex = 5;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp11:
 						this.cbxSasDriveLevel1.SelectedIndex = 6;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp3:
 						this.cbxSasDriveLevel1.SelectedIndex = 10;
 						break;
-					case 4:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp10:
 						this.cbxSasDriveLevel1.SelectedIndex = 9;
 						break;
-					case 5:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp1:
 						this.cbxSasDriveLevel1.SelectedIndex = 11;
 						break;
-					case 6:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2:
 						this.cbxSasDriveLevel1.SelectedIndex = 3;
 						break;
-					case 7:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp9:
 						this.cbxSasDriveLevel1.SelectedIndex = 8;
 						break;
-					case 16:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp4:
 						this.cbxSasDriveLevel1.SelectedIndex = 0;
 						break;
-					case 18:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_5:
 						this.cbxSasDriveLevel1.SelectedIndex = 4;
 						break;
-					case 20:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_25:
 						this.cbxSasDriveLevel1.SelectedIndex = 7;
 						break;
-					case 22:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_75:
 						this.cbxSasDriveLevel1.SelectedIndex = 2;
 						break;
 					default:
@@ -1672,23 +1672,23 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSasDriveLevel2.SelectedIndex)
 				{
 					case 0:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154DriveLevel1;
 					case 2:
-						return 9;
+						return Configuration1RegisterData.value21548DriveLevel1;
 					case 3:
-						return 1;
+						return Configuration1RegisterData.value7154DriveLevel2;
 					case 4:
-						return 10;
+						return Configuration1RegisterData.value21548DriveLevel2;
 					case 5:
-						return 2;
+						return Configuration1RegisterData.value7154DriveLevel3;
 					case 6:
-						return 11;
+						return Configuration1RegisterData.value21548DriveLevel3;
 					case 7:
-						return 3;
+						return Configuration1RegisterData.value7154DriveLevel4;
 					default:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 				}
 			}
 			set
@@ -1697,28 +1697,28 @@ namespace ExpanderSASSwitch
 				// selects index 0.
 				switch(value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154DriveLevel1:
 						this.cbxSasDriveLevel2.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154DriveLevel2:
 						this.cbxSasDriveLevel2.SelectedIndex = 3;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154DriveLevel3:
 						this.cbxSasDriveLevel2.SelectedIndex = 5;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154DriveLevel4:
 						this.cbxSasDriveLevel2.SelectedIndex = 6;
 						break;
-					case 8:
+					case Configuration1RegisterData.value7154DriveLevelMin:
 						this.cbxSasDriveLevel2.SelectedIndex = 0;
 						break;
-					case 9:
+					case Configuration1RegisterData.value21548DriveLevel1:
 						this.cbxSasDriveLevel2.SelectedIndex = 2;
 						break;
-					case 10:
+					case Configuration1RegisterData.value21548DriveLevel2:
 						this.cbxSasDriveLevel2.SelectedIndex = 4;
 						break;
-					case 11:
+					case Configuration1RegisterData.value21548DriveLevel3:
 						this.cbxSasDriveLevel2.SelectedIndex = 6;
 						break;
 					default:
@@ -1736,31 +1736,31 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSasDriveLevel2.SelectedIndex)
 				{
 					case 0:
-						return 16;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp4;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum;
 					case 2:
-						return 22;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_75;
 					case 3:
-						return 6;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2;
 					case 4:
-						return 18;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_5;
 					case 5:
-						return 1;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum;
 					case 6:
-						return 2;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp11;
 					case 7:
-						return 20;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_25;
 					case 8:
-						return 7;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp9;
 					case 9:
-						return 4;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp10;
 					case 10:
-						return 3;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp3;
 					case 11:
-						return 5;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp1;
 					default:
-						return 5;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp1;
 				}
 			}
 			set
@@ -1769,40 +1769,40 @@ namespace ExpanderSASSwitch
 				// on no selection.
 				switch (value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum:
 						this.cbxSasDriveLevel2.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum:
 						this.cbxSasDriveLevel2.SelectedIndex = 5;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp11:
 						this.cbxSasDriveLevel2.SelectedIndex = 6;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp3:
 						this.cbxSasDriveLevel2.SelectedIndex = 10;
 						break;
-					case 4:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp10:
 						this.cbxSasDriveLevel2.SelectedIndex = 9;
 						break;
-					case 5:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp1:
 						this.cbxSasDriveLevel2.SelectedIndex = 11;
 						break;
-					case 6:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2:
 						this.cbxSasDriveLevel2.SelectedIndex = 3;
 						break;
-					case 7:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp9:
 						this.cbxSasDriveLevel2.SelectedIndex = 8;
 						break;
-					case 16:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp4:
 						this.cbxSasDriveLevel2.SelectedIndex = 0;
 						break;
-					case 18:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_5:
 						this.cbxSasDriveLevel2.SelectedIndex = 4;
 						break;
-					case 20:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_25:
 						this.cbxSasDriveLevel2.SelectedIndex = 7;
 						break;
-					case 22:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_75:
 						this.cbxSasDriveLevel2.SelectedIndex = 2;
 						break;
 					default:
@@ -1820,23 +1820,23 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSataDriveLevel1.SelectedIndex)
 				{
 					case 0:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154DriveLevel1;
 					case 2:
-						return 9;
+						return Configuration1RegisterData.value21548DriveLevel1;
 					case 3:
-						return 1;
+						return Configuration1RegisterData.value7154DriveLevel2;
 					case 4:
-						return 10;
+						return Configuration1RegisterData.value21548DriveLevel2;
 					case 5:
-						return 2;
+						return Configuration1RegisterData.value7154DriveLevel3;
 					case 6:
-						return 11;
+						return Configuration1RegisterData.value21548DriveLevel3;
 					case 7:
-						return 3;
+						return Configuration1RegisterData.value7154DriveLevel4;
 					default:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 				}
 			}
 			set
@@ -1845,28 +1845,28 @@ namespace ExpanderSASSwitch
 				// selects index 0.
 				switch(value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154DriveLevel1:
 						this.cbxSataDriveLevel1.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154DriveLevel2:
 						this.cbxSataDriveLevel1.SelectedIndex = 3;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154DriveLevel3:
 						this.cbxSataDriveLevel1.SelectedIndex = 5;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154DriveLevel4:
 						this.cbxSataDriveLevel1.SelectedIndex = 6;
 						break;
-					case 8:
+					case Configuration1RegisterData.value7154DriveLevelMin:
 						this.cbxSataDriveLevel1.SelectedIndex = 0;
 						break;
-					case 9:
+					case Configuration1RegisterData.value21548DriveLevel1:
 						this.cbxSataDriveLevel1.SelectedIndex = 2;
 						break;
-					case 10:
+					case Configuration1RegisterData.value21548DriveLevel2:
 						this.cbxSataDriveLevel1.SelectedIndex = 4;
 						break;
-					case 11:
+					case Configuration1RegisterData.value21548DriveLevel3:
 						this.cbxSataDriveLevel1.SelectedIndex = 6;
 						break;
 					default:
@@ -1884,31 +1884,31 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSataDriveLevel1.SelectedIndex)
 				{
 					case 0:
-						return 16;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp4;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum;
 					case 2:
-						return 22;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_75;
 					case 3:
-						return 6;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2;
 					case 4:
-						return 18;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_5;
 					case 5:
-						return 1;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum;
 					case 6:
-						return 2;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp11;
 					case 7:
-						return 20;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_25;
 					case 8:
-						return 7;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp9;
 					case 9:
-						return 4;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp10;
 					case 10:
-						return 3;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp3;
 					case 11:
-						return 5;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp1;
 					default:
-						return 22;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_75;
 				}
 			}
 			set
@@ -1917,40 +1917,40 @@ namespace ExpanderSASSwitch
 				// getter's fallback.
 				switch (value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum:
 						this.cbxSataDriveLevel1.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum:
 						this.cbxSataDriveLevel1.SelectedIndex = 5;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp11:
 						this.cbxSataDriveLevel1.SelectedIndex = 6;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp3:
 						this.cbxSataDriveLevel1.SelectedIndex = 10;
 						break;
-					case 4:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp10:
 						this.cbxSataDriveLevel1.SelectedIndex = 9;
 						break;
-					case 5:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp1:
 						this.cbxSataDriveLevel1.SelectedIndex = 11;
 						break;
-					case 6:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2:
 						this.cbxSataDriveLevel1.SelectedIndex = 3;
 						break;
-					case 7:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp9:
 						this.cbxSataDriveLevel1.SelectedIndex = 8;
 						break;
-					case 16:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp4:
 						this.cbxSataDriveLevel1.SelectedIndex = 0;
 						break;
-					case 18:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_5:
 						this.cbxSataDriveLevel1.SelectedIndex = 4;
 						break;
-					case 20:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_25:
 						this.cbxSataDriveLevel1.SelectedIndex = 7;
 						break;
-					case 22:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_75:
 						this.cbxSataDriveLevel1.SelectedIndex = 2;
 						break;
 					default:
@@ -1969,23 +1969,23 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSataDriveLevel2.SelectedIndex)
 				{
 					case 0:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154DriveLevel1;
 					case 2:
-						return 9;
+						return Configuration1RegisterData.value21548DriveLevel1;
 					case 3:
-						return 1;
+						return Configuration1RegisterData.value7154DriveLevel2;
 					case 4:
-						return 10;
+						return Configuration1RegisterData.value21548DriveLevel2;
 					case 5:
-						return 2;
+						return Configuration1RegisterData.value7154DriveLevel3;
 					case 6:
-						return 11;
+						return Configuration1RegisterData.value21548DriveLevel3;
 					case 7:
-						return 3;
+						return Configuration1RegisterData.value7154DriveLevel4;
 					default:
-						return 8;
+						return Configuration1RegisterData.value7154DriveLevelMin;
 				}
 			}
 			set
@@ -1993,28 +1993,28 @@ namespace ExpanderSASSwitch
 				// Any value without a case selects index 0, which reads back as 8.
 				switch(value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154DriveLevel1:
 						this.cbxSataDriveLevel2.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154DriveLevel2:
 						this.cbxSataDriveLevel2.SelectedIndex = 3;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154DriveLevel3:
 						this.cbxSataDriveLevel2.SelectedIndex = 5;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154DriveLevel4:
 						this.cbxSataDriveLevel2.SelectedIndex = 6;
 						break;
-					case 8:
+					case Configuration1RegisterData.value7154DriveLevelMin:
 						this.cbxSataDriveLevel2.SelectedIndex = 0;
 						break;
-					case 9:
+					case Configuration1RegisterData.value21548DriveLevel1:
 						this.cbxSataDriveLevel2.SelectedIndex = 2;
 						break;
-					case 10:
+					case Configuration1RegisterData.value21548DriveLevel2:
 						this.cbxSataDriveLevel2.SelectedIndex = 4;
 						break;
-					case 11:
+					case Configuration1RegisterData.value21548DriveLevel3:
 						this.cbxSataDriveLevel2.SelectedIndex = 6;
 						break;
 					default:
@@ -2032,31 +2032,31 @@ namespace ExpanderSASSwitch
 				switch (this.cbxSataDriveLevel2.SelectedIndex)
 				{
 					case 0:
-						return 16;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp4;
 					case 1:
-						return 0;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum;
 					case 2:
-						return 22;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_75;
 					case 3:
-						return 6;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2;
 					case 4:
-						return 18;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_5;
 					case 5:
-						return 1;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum;
 					case 6:
-						return 2;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp11;
 					case 7:
-						return 20;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_25;
 					case 8:
-						return 7;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp9;
 					case 9:
-						return 4;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp10;
 					case 10:
-						return 3;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp3;
 					case 11:
-						return 5;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp1;
 					default:
-						return 22;
+						return Configuration1RegisterData.value7154REVCDriveLevelAmp2_75;
 				}
 			}
 			set
@@ -2064,40 +2064,40 @@ namespace ExpanderSASSwitch
 				// A value with no entry selects index 2, which the getter turns back into 22.
 				switch (value)
 				{
-					case 0:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMaximum:
 						this.cbxSataDriveLevel2.SelectedIndex = 1;
 						break;
-					case 1:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmpMinimum:
 						this.cbxSataDriveLevel2.SelectedIndex = 5;
 						break;
-					case 2:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp11:
 						this.cbxSataDriveLevel2.SelectedIndex = 6;
 						break;
-					case 3:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp3:
 						this.cbxSataDriveLevel2.SelectedIndex = 10;
 						break;
-					case 4:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp10:
 						this.cbxSataDriveLevel2.SelectedIndex = 9;
 						break;
-					case 5:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp1:
 						this.cbxSataDriveLevel2.SelectedIndex = 11;
 						break;
-					case 6:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2:
 						this.cbxSataDriveLevel2.SelectedIndex = 3;
 						break;
-					case 7:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp9:
 						this.cbxSataDriveLevel2.SelectedIndex = 8;
 						break;
-					case 16:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp4:
 						this.cbxSataDriveLevel2.SelectedIndex = 0;
 						break;
-					case 18:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_5:
 						this.cbxSataDriveLevel2.SelectedIndex = 4;
 						break;
-					case 20:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_25:
 						this.cbxSataDriveLevel2.SelectedIndex = 7;
 						break;
-					case 22:
+					case Configuration1RegisterData.value7154REVCDriveLevelAmp2_75:
 						this.cbxSataDriveLevel2.SelectedIndex = 2;
 						break;
 					default:
@@ -2330,15 +2330,15 @@ namespace ExpanderSASSwitch
 
 			// Equalization Level.
 			this.cbxEqualizationLevel.SelectedIndex = 
-				(int) (value >> Configuration1RegisterData.shift7150EqualizationLevel) & 0x07;
+				(int) (value >> Configuration1RegisterData.shift7150EqualizationLevel) & (int) Configuration1RegisterData.mask3Bits;
 
 			// Sata Drive Level.
 			this.cbxSataDriveLevel1.SelectedIndex = 
-				(int) (value >> Configuration1RegisterData.shift7150SataDriveLevel) & 0x07;
+				(int) (value >> Configuration1RegisterData.shift7150SataDriveLevel) & (int) Configuration1RegisterData.mask3Bits;
 
 			// Sas Drive Level.
 			this.cbxSasDriveLevel1.SelectedIndex = 
-				(int) (value >> Configuration1RegisterData.shift7150SasDriveLevel) & 0x07;
+				(int) (value >> Configuration1RegisterData.shift7150SasDriveLevel) & (int) Configuration1RegisterData.mask3Bits;
 
 			// This uses the same decoding as the threshold. Fields 0 to 3 read as Off and 4 to 7
 			// read as L1 to L4, so a stored 1 to 3 comes back as 0 after a round trip.
