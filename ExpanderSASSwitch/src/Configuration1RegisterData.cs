@@ -7,25 +7,25 @@ namespace ExpanderSASSwitch {
     /// </summary>
     public class Configuration1RegisterData {
         private uint _Configuration1RegisterValue;
-        public static uint mask2Bits = (uint)0x03;
-        public static uint mask3Bits = (uint)0x07;
-        public static uint mask4Bits = (uint)0x0F;
+        public static uint mask2Bits = 0x03;
+        public static uint mask3Bits = 0x07;
+        public static uint mask4Bits = 0x0F;
         /// <summary>
         /// Bit 11 sits just above the 3-bit 7150 SATA drive level field (bits 8-10), so it is
         /// tested on its own.
         /// </summary>
-        public static uint mask7150SataDeEmphasisEnabled = (uint)0x0800;
+        public static uint mask7150SataDeEmphasisEnabled = 0x0800;
         /// <summary>
         /// Bit 15 sits just above the 3-bit 7150 SAS drive level field (bits 12-14).
         /// </summary>
-        public static uint mask7150SasDeEmphasisEnabled = (uint)0x8000;
+        public static uint mask7150SasDeEmphasisEnabled = 0x8000;
         public static int shift7150OobDetectThreshold = 0;
         public static int shift7150EqualizationLevel = 4;
         public static int shift7150SataDriveLevel = 8;
         public static int shift7150SasDriveLevel = 12;
         public static int shift7150SataPreEmphasis = 16;
         public static int shift7150SasPreEmphasis = 20;
-        public static uint mask7154FourTxDriveLevelEnabled = (uint)0x80000000;
+        public static uint mask7154FourTxDriveLevelEnabled = 0x80000000;
         public static int shift7154OobDetectThreshold = 0;
         public static int shift7154EqualizationLevel = 4;
         /// <summary>

@@ -38,10 +38,10 @@ namespace ExpanderSASSwitch
         {
             if (mc.Count == 4)
             {
-                _SasAddressHi = (uint)Convert.ToUInt32(mc[1].Value, 16);
-                _SasAddressLo = (uint)Convert.ToUInt32(mc[2].Value, 16);
+                _SasAddressHi = Convert.ToUInt32(mc[1].Value, 16);
+                _SasAddressLo = Convert.ToUInt32(mc[2].Value, 16);
                 // The count is also parsed as hex: "1C" gives 28.
-                _PhysicalPhyCount = (int)Convert.ToInt32(mc[3].Value, 16);
+                _PhysicalPhyCount = Convert.ToInt32(mc[3].Value, 16);
             }
             else
             {

@@ -1089,7 +1089,7 @@ namespace ExpanderSASSwitch
             for (int i = 0; i < 9; i++)
             {
                 UInt32 bit = 1u << i;
-                zones |= Zones[i] ? (UInt32)bit : 0;
+                zones |= Zones[i] ? bit : 0;
             }
 
             String[] parameters = new String[11];
@@ -1123,7 +1123,7 @@ namespace ExpanderSASSwitch
             for (int i = 0; i < 9; i++)
             {
                 UInt32 bit = 1u << i;
-                zones |= Zones[i] ? (UInt32)bit : 0;
+                zones |= Zones[i] ? bit : 0;
             }
 
             String[] parameters = new String[12];

@@ -340,8 +340,7 @@ namespace ExpanderSASSwitch
             {
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
-                    int val = dialog.Duration;
-                    SetBistTestDuration(val);
+                    SetBistTestDuration(dialog.Duration);
                 }
             }
         }

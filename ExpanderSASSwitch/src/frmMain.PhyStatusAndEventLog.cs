@@ -653,14 +653,13 @@ namespace ExpanderSASSwitch
 			Font footerFont = new Font("Arial", 14, FontStyle.Italic);
 			Brush brush = Brushes.Black;
 			float lineHeight = bodySimple.GetHeight(e.Graphics) + 2F;
-			float vertLines = (float)e.MarginBounds.Width;
 			// Number of lines that fit between the margins; the loop below stops one line early,
 			// which leaves room at the bottom.
-			float horizLines = (float)e.MarginBounds.Height / lineHeight;
-			float top = (float) e.MarginBounds.Top;
-			float bottom = (float) e.MarginBounds.Bottom;
-			float left = (float) e.MarginBounds.Left;
-			float right = (float) e.MarginBounds.Right;
+			float horizLines = e.MarginBounds.Height / lineHeight;
+			float top = e.MarginBounds.Top;
+			float bottom = e.MarginBounds.Bottom;
+			float left = e.MarginBounds.Left;
+			float right = e.MarginBounds.Right;
 			int offset = 0;
 
 			if(currentPrintPage == 1)

@@ -2116,11 +2116,11 @@ namespace ExpanderSASSwitch
 			uint reg = 0;
 
 			// OOB Detect Threshold
-			reg |= (uint) ((int) this.cbxOobDetectThreshold.SelectedIndex
+			reg |= (uint) (this.cbxOobDetectThreshold.SelectedIndex
 				<< Configuration1RegisterData.shift7154OobDetectThreshold);
 
 			// Equalization Level
-			reg |= (uint) ((int) this.cbxEqualizationLevel.SelectedIndex
+			reg |= (uint) (this.cbxEqualizationLevel.SelectedIndex
 				<< Configuration1RegisterData.shift7154EqualizationLevel);
 
 			// Drive levels are packed only for Family7154, whose four-entry lists fit the 2-bit
@@ -2128,30 +2128,30 @@ namespace ExpanderSASSwitch
 			if (_expanderFamily == ExpanderFamily.Family7154)
 			{
 				// Sata Drive Level 1
-				reg |= (uint) ((int) this.cbxSataDriveLevel1.SelectedIndex
+				reg |= (uint) (this.cbxSataDriveLevel1.SelectedIndex
 					<< Configuration1RegisterData.shift7154SataDriveLevel1);
 				// Sata Drive Level 2
-				reg |= (uint) ((int) this.cbxSataDriveLevel2.SelectedIndex
+				reg |= (uint) (this.cbxSataDriveLevel2.SelectedIndex
 					<< Configuration1RegisterData.shift7154SataDriveLevel2);
 				// Sas Drive Level 1
-				reg |= (uint) ((int) this.cbxSasDriveLevel1.SelectedIndex
+				reg |= (uint) (this.cbxSasDriveLevel1.SelectedIndex
 					<< Configuration1RegisterData.shift7154SasDriveLevel1);
 				// Sas Drive Level 2
-				reg |= (uint) ((int) this.cbxSasDriveLevel2.SelectedIndex
+				reg |= (uint) (this.cbxSasDriveLevel2.SelectedIndex
 					<< Configuration1RegisterData.shift7154SasDriveLevel2);
 			}
 			// Sata De-Emphasis
-			reg |= (uint) ((int) this.cbxSataDeEmphasis.SelectedIndex
+			reg |= (uint) (this.cbxSataDeEmphasis.SelectedIndex
 				<< Configuration1RegisterData.shift7154SataDeEmphasisSelect);
 
 			// Sas De-Emphasis
-			reg |= (uint) ((int) this.cbxSasDeEmphasis.SelectedIndex
+			reg |= (uint) (this.cbxSasDeEmphasis.SelectedIndex
 				<< Configuration1RegisterData.shift7154SasDeEmphasisSelect);
 
 			// Separate Oob Level(4Tx Drive Level)
-			reg |= (uint) (( this.chk4TxDriveLevelEnabled.Checked )
-				? (int) Configuration1RegisterData.mask7154FourTxDriveLevelEnabled
-				: 0);
+			reg |= ( this.chk4TxDriveLevelEnabled.Checked )
+				? Configuration1RegisterData.mask7154FourTxDriveLevelEnabled
+				: 0;
 			return reg;
 
 		}
@@ -2240,13 +2240,13 @@ namespace ExpanderSASSwitch
 			}
 
 			// Equalization Level
-			reg |= (uint) ((int) this.cbxEqualizationLevel.SelectedIndex << 
+			reg |= (uint) (this.cbxEqualizationLevel.SelectedIndex << 
 				Configuration1RegisterData.shift7150EqualizationLevel);
 			// Sata Drive Level
-			reg |= (uint) ((int) this.cbxSataDriveLevel1.SelectedIndex << 
+			reg |= (uint) (this.cbxSataDriveLevel1.SelectedIndex << 
 				Configuration1RegisterData.shift7150SataDriveLevel);
 			// Sas Drive Level
-			reg |= (uint) ((int) this.cbxSasDriveLevel1.SelectedIndex << 
+			reg |= (uint) (this.cbxSasDriveLevel1.SelectedIndex << 
 				Configuration1RegisterData.shift7150SasDriveLevel);
 
 			// This uses the same encoding as the OOB threshold. Off leaves the field 0, and L1 to
@@ -2479,7 +2479,7 @@ namespace ExpanderSASSwitch
 		{
 			get
 			{
-				return(bool)this.chkResetAllErrorCounters.Checked ;
+				return this.chkResetAllErrorCounters.Checked ;
 			}
 			set
 			{
@@ -2517,7 +2517,7 @@ namespace ExpanderSASSwitch
 		{
 			get
 			{
-				return(bool)this.chkRxInvert.Checked;
+				return this.chkRxInvert.Checked;
 			}
 			set
 			{
@@ -2529,7 +2529,7 @@ namespace ExpanderSASSwitch
 		{
 			get
 			{
-				return(bool)this.chkTxInvert.Checked;
+				return this.chkTxInvert.Checked;
 			}
 			set
 			{

@@ -1499,7 +1499,7 @@ namespace ExpanderSASSwitch
 
 
             // four OOB Tx drive level bit
-			configuration1Register |= (uint)(this.chk4TxDriveLevelEnabled.Checked?Configuration1RegisterData.mask7154FourTxDriveLevelEnabled:0);
+			configuration1Register |= this.chk4TxDriveLevelEnabled.Checked?Configuration1RegisterData.mask7154FourTxDriveLevelEnabled:0;
 			return(configuration1Register);
 		}
 
