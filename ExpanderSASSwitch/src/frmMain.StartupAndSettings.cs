@@ -294,7 +294,7 @@ namespace ExpanderSASSwitch
 			comPort.Open = false;
 			SaveOptions();
 			PlayWave(soundShutdown, false, true);
-			// Host mend, like PostMessage: Mono's tray icon must be hidden before exit, else its finalizer throws or the exit hangs.
+			// Under Mono the tray icon must be hidden before exit, else its finalizer throws or the exit hangs.
 			notifyIcon.Visible = false;
 		}
 

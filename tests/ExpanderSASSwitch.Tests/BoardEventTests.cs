@@ -5,8 +5,8 @@ using Xunit;
 namespace ExpanderSASSwitch.Tests
 {
 	/// <summary>
-	/// The board's events, raised from the stand-in's console on the CLI tab, and the two slips
-	/// mended in the logon and the PHY write.
+	/// The board's events, raised from the stand-in's console on the CLI tab, a second logon, and
+	/// loading a configuration file before a topology scan.
 	/// </summary>
 	public class BoardEventTests
 	{

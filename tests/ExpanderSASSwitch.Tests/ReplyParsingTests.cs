@@ -4,7 +4,7 @@ using Xunit;
 namespace ExpanderSASSwitch.Tests
 {
 	/// <summary>
-	/// The branches of the reply parsing that the jobs rest on, with the test playing the board:
+	/// The branches of the reply parsing that every request rests on, with the test playing the board:
 	/// a reply of the wrong length, a non-zero result and no reply at all.
 	/// </summary>
 	public class ReplyParsingTests

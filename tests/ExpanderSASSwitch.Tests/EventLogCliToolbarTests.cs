@@ -12,7 +12,7 @@ namespace ExpanderSASSwitch.Tests
 	/// the program's start against the board stand-in. Mono shows SaveFileDialog and PrintDialog
 	/// as a "DialogForm".
 	/// </summary>
-	public class JobTestsB
+	public class EventLogCliToolbarTests
 	{
 		/// <summary>Types the file name into a SaveFileDialog's form and presses Save.</summary>
 		private static void SaveAs(Form dialog, string file)

@@ -8,7 +8,7 @@ namespace ExpanderSASSwitch.Tests
 	/// Logon, the status page, the PHY page and the topology, each from the program's start
 	/// against the board stand-in.
 	/// </summary>
-	public class JobTests
+	public class LogonStatusPhyTopologyTests
 	{
 		private static string Row(ListView view, int row)
 		{

@@ -10,7 +10,7 @@ namespace ExpanderSASSwitch.Tests
 	/// Statistics, PHY display, BIST and the expander's EEPROM and configuration file, each run
 	/// from the logon against the board stand-in as a 7154 expander (PHY 7 makes errors).
 	/// </summary>
-	public class JobTestsA
+	public class StatisticsBistEepromTests
 	{
 		private static Control Find(Form dialog, string name)
 		{
