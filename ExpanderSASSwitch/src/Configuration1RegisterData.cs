@@ -40,7 +40,7 @@ namespace ExpanderSASSwitch {
         public static int shift7154SasDeEmphasisSelect = 20;
         /// <summary>
         /// Drive level codes of the Family715X_01 lists, as the PHY configuration dialog writes them:
-        /// 8 to 10 are the 21548 levels below each 7154 level 0 to 3.
+        /// 8 to 11 are the minimum and the 21548 levels, each listed before a 7154 level 0 to 3.
         /// </summary>
         public const int value7154DriveLevelMin = 8;
         public const int value7154DriveLevel1 = 0;

@@ -1935,7 +1935,7 @@ namespace ExpanderSASSwitch
 			// 
 			// unplaced
 			// 
-			// label20, label25 to label35 (but 31 and 33), button1 and btnCancel1 have no role in any
+			// label20, label25 to label35, button1 and btnCancel1 have no role in any
 			// code, so they are created and named but not placed.
 			this.label20.Name = "label20";
 			this.label25.Name = "label25";
