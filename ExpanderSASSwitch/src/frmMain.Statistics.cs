@@ -129,8 +129,8 @@ namespace ExpanderSASSwitch
         #region Setting & Getting Phy Statistics
 
         /// <summary>
-        /// Stores the port in statisticsPhySelected so that the OK and Cancel buttons later act on the same
-        /// port. The tree node index is taken to be the port number.
+        /// Stores the port in statisticsPhySelected so that the OK and Cancel buttons later act on
+        /// the same port. The tree node index is taken to be the port number.
         /// </summary>
         void SelectPhyStatistics(int phy)
         {
@@ -228,8 +228,8 @@ namespace ExpanderSASSwitch
 
         /// <summary>
         /// Sends "GUI B" to choose what the two link counters count. primMatchType picks the last
-        /// field: 0 sends primitiveIndex as 8 hex digits, 1 sends
-        /// txtMaxConnTime.Text as typed, and 2 sends eight zeros.
+        /// field: 0 sends primitiveIndex as 8 hex digits, 1 sends txtMaxConnTime.Text as typed,
+        /// and 2 sends eight zeros.
         /// </summary>
         private void SetLinkStatistics(int phyNum, int primitiveIndex, int primMatchType)
         {
